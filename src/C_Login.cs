@@ -11,6 +11,9 @@ namespace Diagnostic_downloader
 	{
 		public enum USER_ID { USER, MAINTENANCE, PRODUCE, SERVICE, ADMIN, NONE };
 
+        // The string a licence's identificator must be contained in (Load_form and the login dialog).
+        public const string LicenceIdentificator = "LICENCE_PASSWORD_PLACEHOLDER";
+
         private Main_form mainForm;
         public USER_ID UID;
 

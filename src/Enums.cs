@@ -30,4 +30,33 @@ namespace Diagnostic_downloader
         WaitToStartArchivePrepare,
         NoneAction
     }
+
+    /// <summary>
+    /// Positions of the status line that WriteToStatusLine serves.
+    /// </summary>
+    public enum STATUS_BAR
+    {
+        ACTION = 2,
+        FINISHED_PERCENT = 4
+    }
+
+    /// <summary>
+    /// Position of the action text on the status line.
+    /// </summary>
+    public enum StatusLine2
+    {
+        text = 2
+    }
+
+    /// <summary>
+    /// Each name is the SetJCDLComponentsAction case its callers mean.
+    /// </summary>
+    public enum TextStatusMessage
+    {
+        buttonJCDLErase = 2,
+        jcdlConnect = 3,
+        menu = 4,
+        jcdlTabFilling = 5,
+        bottonUploadJCDL = 9
+    }
 }

@@ -465,6 +465,83 @@ namespace Diagnostic_downloader
 
         }
 
+        /// <summary>
+        /// Menu "Exit"
+        /// </summary>
+        private void menu_1_1_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Menu "Log in": the licence file and password dialog.
+        /// </summary>
+        private void Login(object sender, EventArgs e)
+        {
+            Login_form loginForm = new Login_form(this);
+            loginForm.ShowDialog();
+            loginForm.Dispose();
+        }
+
+        /// <summary>
+        /// Menu "Log out": back to the state Load_form leaves before a login.
+        /// </summary>
+        private void Logout(object sender, EventArgs e)
+        {
+            // A connection to the unit is closed first; the SFTP timer then resets the JCDL tab.
+            if (C_SSH_form.SFTPconnected)
+                ConnectJCDL(sender, e);
+            allowSwitchTab = true;
+            tabControlUnits.SelectedIndex = 0;
+
+            User.ClearUserInformation();
+            C_Login_form.CorrectLogin = false;
+            C_Login_form.UID = C_Login.USER_ID.NONE;
+            InitGUI();
+            checkBox_without_panel_ID.Visible = false;
+            menu_2_1.Enabled = true;
+            menu_2_2.Enabled = false;
+            menu_2_3.Enabled = false;
+            Text = "Stahovač diagnostických dat VZ";
+            WriteReportToInfoBox(Settings.text_Report_4, false);
+        }
+
+        /// <summary>
+        /// Menu "Change password"
+        /// </summary>
+        private void ChangePassword(object sender, EventArgs e)
+        {
+            Password_form passwordForm = new Password_form(this);
+            passwordForm.ShowDialog();
+            passwordForm.Dispose();
+        }
+
+        /// <summary>
+        /// Menu items 4_1_1 to 4_1_5, in the order of UpdateAvailableLanguage: the language is
+        /// loaded, shown at once and kept in the user settings for the next start.
+        /// </summary>
+        private void SelectLanguage(object sender, EventArgs e)
+        {
+            ToolStripMenuItem[] items = { menu_4_1_1, menu_4_1_2, menu_4_1_3, menu_4_1_4, menu_4_1_5 };
+            string[] languages = { "czech", "english", "polish", "german", "hungarian" };
+
+            LastLanguage = languages[Array.IndexOf(items, sender)];
+            if (LoadLanguages(loadedConfFile))
+            {
+                SetTexts();
+                try
+                {
+                    loadedUserSettings.SelectSingleNode("/sddvzUsersFile/selectedLanguage").InnerText = LastLanguage;
+                    loadedUserSettings.Save(Settings.dataPath + "\\sddvzuser.xml");
+                }
+                catch (Exception ex)
+                {
+                    StackTrace stackTrace = new StackTrace(new StackFrame(true));
+                    BugList.AddBugToFile(Settings.dataPath + "\\bug_list.xml", stackTrace, true, true, ex.ToString());
+                }
+            }
+        }
+
         #endregion
 
         #region Metody z tabu Settings
@@ -654,7 +731,7 @@ namespace Diagnostic_downloader
                 switch (LastLanguage)
                 {
                     case "czech":
-                        if (Settings.Load_Language(Settings.applicationPath + @"\Language_files\cz_lang.resx") == false)
+                        if (Settings.Load_Language(Settings.applicationPath + @"\language_files\cz_lang.resx") == false)
                         {
                             returnState = false;
                         }

@@ -13,8 +13,6 @@ namespace Diagnostic_downloader
 {
 	public partial class Main_form : Form
 	{
-		private ToolStripMenuItem menu_3_3;
-		
 		#region Public calls for access to set components on GUI.
 
 		/// <summary>
@@ -606,7 +604,7 @@ namespace Diagnostic_downloader
 				// records whether that load returned 0.
 				if(File.Exists(LastLicencePath))
 				{
-					if(C_Login_form.LoadLicence(LastLicencePath, "LICENCE_PASSWORD_PLACEHOLDER", true) == 0)
+					if(C_Login_form.LoadLicence(LastLicencePath, C_Login.LicenceIdentificator, true) == 0)
 					{
 						C_Login_form.CorrectLoadedLicence = true;
 					}

@@ -773,8 +773,9 @@ namespace Diagnostic_downloader
                             status_ProgressBar_finished_percent.Value = 0;
                             WriteToStatusLine(4, "000 %");
                             C_Diagnostic_downloader_form.UserCanceled = false;
-                            // Tells SaveData to copy all memory.
-                            C_Diagnostic_downloader_form.copyAllMemory = true;
+                            // Tells SaveData to copy all memory, or only the recorded data when
+                            // the copy-data button started it.
+                            C_Diagnostic_downloader_form.copyAllMemory = sender != button_copy_data;
                             WriteToStatusLine(2, Settings.text_status_action + Settings.text_action_3);
 
                             // Index above zero and an unchanged listbox map are required.
@@ -804,8 +805,8 @@ namespace Diagnostic_downloader
                                         WriteReportToInfoBox("Action - Read all memory for - " + C_Diagnostic_downloader_form.CALDANIADiskDescription[indexSelectedDisk], true);
 
                                         //for end operation 
-                                        C_Diagnostic_downloader_form.LastAction = 1;
-                                        // LastAction 1 is set before Start.
+                                        C_Diagnostic_downloader_form.LastAction = C_Diagnostic_downloader_form.copyAllMemory ? 1 : 2;
+                                        // LastAction 1 (or 2 for the recorded data) is set before Start.
                                         t_save.Start(indexSelectedDisk);
                                     }
                                     else
@@ -825,7 +826,7 @@ namespace Diagnostic_downloader
                                     WriteReportToInfoBox("Action - Read all memory for - " + C_Diagnostic_downloader_form.CALDANIADiskDescription[indexSelectedDisk], true);
 
                                     //for end operation 
-                                    C_Diagnostic_downloader_form.LastAction = 1;
+                                    C_Diagnostic_downloader_form.LastAction = C_Diagnostic_downloader_form.copyAllMemory ? 1 : 2;
                                     // Same start sequence as the non-archive branch.
                                     t_save.Start(indexSelectedDisk);
                                 }
@@ -865,6 +866,60 @@ namespace Diagnostic_downloader
             }
             else
                 MessageBox.Show(Settings.text_Report_165, Settings.text_Title_3, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+
+        /// <summary>
+        /// Cancel of a running copy or format: the worker sees UserCanceled and stops.
+        /// </summary>
+        private void Cancel_disk_action(object sender, EventArgs e)
+        {
+            C_Diagnostic_downloader_form.UserCanceled = true;
+        }
+
+        /// <summary>
+        /// Reads the selected disk's header and shows its used and empty share.
+        /// </summary>
+        private void Parse_disk(object sender, EventArgs e)
+        {
+            int diskIndex = C_Diagnostic_downloader_form.FindIndexDisk(listBox_all_disk.SelectedItem.ToString());
+            C_Diagnostic_downloader_form.RefreshChangedCALDANIADiskInformation(C_Diagnostic_downloader_form, diskIndex);
+            if (diskIndex > 0 && C_Diagnostic_downloader_form.diskFoundedArchive[diskIndex])
+                UpdateMemoryProgressBar(C_Diagnostic_downloader_form.diskUsedPercent[diskIndex], 1);
+            else
+                MessageBox.Show(Settings.text_Report_51, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Reads the disks again, as entering tab 1 does, and lists them as the "all USB" box says.
+        /// </summary>
+        private void Refresh_disk_list(object sender, EventArgs e)
+        {
+            C_Diagnostic_downloader_form.ListBlocked = !C_Diagnostic_downloader_form.SaveAllDiskInformation("Win32_DiskDrive");
+            if (C_Diagnostic_downloader_form.ListBlocked)
+                MessageBox.Show(Settings.text_Report_33, Settings.text_Title_3, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (checkBox_all_usb.Checked)
+                ShowsAllUSBDisk();
+            else
+                ShowsOnlyDILDisk();
+        }
+
+        /// <summary>
+        /// Reads the list again when the number of disks changed.
+        /// </summary>
+        private void timer_update_hard_disk_count_Tick(object sender, EventArgs e)
+        {
+            int diskCount = C_Diagnostic_downloader_form.DiskCount;
+            if (C_Diagnostic_downloader_form.SaveAllDiskInformation("Win32_DiskDrive") && diskCount != C_Diagnostic_downloader_form.DiskCount)
+                Refresh_disk_list(sender, e);
+        }
+
+        /// <summary>
+        /// Reads the selected disk's header again.
+        /// </summary>
+        private void timer_DiL_read_header_Tick(object sender, EventArgs e)
+        {
+            if (listBox_all_disk.SelectedIndex >= 0)
+                C_Diagnostic_downloader_form.RefreshChangedCALDANIADiskInformation(C_Diagnostic_downloader_form, C_Diagnostic_downloader_form.FindIndexDisk(listBox_all_disk.SelectedItem.ToString()));
         }
 
         #endregion //button

@@ -687,6 +687,65 @@ namespace Diagnostic_downloader
             // overwrite.
             SetJCDLComponentsAction(true, (int)TextStatusMessage.buttonJCDLErase);
         }
+
+        /// <summary>
+        /// Button and menu "Connect": opens SFTP, checks and shows the unit's archive info, or
+        /// disconnects when connected.
+        /// </summary>
+        private void ConnectJCDL(object sender, EventArgs e)
+        {
+            if (C_SSH_form.SFTPconnected)
+            {
+                C_SSH_form.SFTPconnected = false;
+                C_SSH_form.SFTPClose(C_SSH_form.jcdlSftpClient);
+                // The connection timer's reset for a unit that is not connected runs at once.
+                timerSSHConnection_Tick(sender, e);
+            }
+            else if (C_SSH_form.SFTPOpen(C_SSH_form.jcdlSftpClient))
+            {
+                C_SSH_form.SFTPconnected = true;
+                // The tab stays on the unit until it is disconnected.
+                allowSwitchTab = false;
+                // Case 7 clears the information box, so it runs before the information is shown.
+                SetJCDLComponentsAction(false, 7);
+                if (DownloadJCDLArchiveInfo(archiveInfoFile) == 0)
+                {
+                    SetJCDLInformation(archiveInfoFile);
+                }
+                DisEnableUpdateTimerSFTP(true, 300);
+                SetJCDLComponentsAction(true, (int)TextStatusMessage.jcdlConnect);
+            }
+            else
+            {
+                MessageBox.Show(Settings.text_Report_157, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Button "Download": asks the folder and starts the download sequence of timerJCDL. While
+        /// the sequence shows the button as close, the button aborts the download thread.
+        /// </summary>
+        private void DownloadJCDLArchive(object sender, EventArgs e)
+        {
+            if (C_JCDL_form.currDownloadingState != JCDLDownloading.NoneAction)
+            {
+                if (threadDowArchive != null && threadDowArchive.IsAlive)
+                    threadDowArchive.Abort();
+                return;
+            }
+
+            Folder_Browser_Dialog_diagnostic_data.SelectedPath = LastJCDLPath;
+            Folder_Browser_Dialog_diagnostic_data.Description = Settings.text_Title_5;
+            if (Folder_Browser_Dialog_diagnostic_data.ShowDialog() == DialogResult.OK)
+            {
+                LastJCDLPath = Folder_Browser_Dialog_diagnostic_data.SelectedPath;
+                C_JCDL_form.PathForJCDLArchive = LastJCDLPath;
+                C_JCDL_form.currJCDLAction = JCDLAction.DownloadArchive;
+                C_JCDL_form.currDownloadingState = JCDLDownloading.KillRefresher;
+                BeginCursor(Settings.text_Report_116);
+                DisEnabletJCDLTimer(true);
+            }
+        }
         #endregion
 
         #region Menu
@@ -766,6 +825,18 @@ namespace Diagnostic_downloader
             JCDLSettings_form JCDLSettingsForm = new JCDLSettings_form(C_SSH_form, C_Login_form, this.loadedUserSettings, this.loadedConfFile);
             JCDLSettingsForm.ShowDialog();
             JCDLSettingsForm.Dispose();
+        }
+
+        /// <summary>
+        /// Menu "Set date and time": Date_form sends the new time to the unit and stops the cursor.
+        /// </summary>
+        private void SetDateTimeJCDL(object sender, EventArgs e)
+        {
+            BeginCursor(Settings.text_Report_161);
+            Date_form dateForm = new Date_form(C_SSH_form, this);
+            dateForm.ShowDialog();
+            dateForm.Dispose();
+            StopCursor();
         }
 
         /// <summary>

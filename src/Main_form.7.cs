@@ -483,13 +483,13 @@ namespace Diagnostic_downloader
                             // Both downloaded files must exist and be non-empty. An empty file is
                             // reported with the same download-error message as a missing one, and
                             // the current configuration is left untouched.
-                            if (File.Exists(Settings.dataPath + "\\sddvzconfWEB.xml") == true && File.Exists(Settings.dataPath + "\\codeWeb.bin") == true)
+                            if (File.Exists(Settings.dataPath + "\\sddvzconfWeb.xml") == true && File.Exists(Settings.dataPath + "\\codeWeb.bin") == true)
                             {
-                                FileInfo fiConfig = new FileInfo(Settings.dataPath + "\\sddvzconfWEB.xml");
+                                FileInfo fiConfig = new FileInfo(Settings.dataPath + "\\sddvzconfWeb.xml");
                                 FileInfo fiCode = new FileInfo(Settings.dataPath + "\\codeWeb.bin");
                                 if (fiConfig.Length > 0 && fiCode.Length > 0)
                                 {
-                                    FilesManager.LoadXMLFile(Settings.dataPath + "\\sddvzconfWEB.xml", xmlDoc);
+                                    FilesManager.LoadXMLFile(Settings.dataPath + "\\sddvzconfWeb.xml", xmlDoc);
                                     // The active configuration is replaced only when
                                     // CheckUpdateVersions accepts the downloaded XML. Otherwise
                                     // message 225 is shown and sddvzconf.xml and sddvzconfcode.bin
@@ -501,7 +501,7 @@ namespace Diagnostic_downloader
                                         // are the only way back, so they must be kept beside the
                                         // program.
                                         File.Delete(Settings.dataPath + "\\sddvzconf.xml");
-                                        File.Copy(Settings.dataPath + "\\sddvzconfWEB.xml", Settings.dataPath + "\\sddvzconf.xml", true);
+                                        File.Copy(Settings.dataPath + "\\sddvzconfWeb.xml", Settings.dataPath + "\\sddvzconf.xml", true);
                                         File.Delete(Settings.dataPath + "\\sddvzconfcode.bin");
                                         File.Copy(Settings.dataPath + "\\codeWeb.bin", Settings.dataPath + "\\sddvzconfcode.bin", true);
                                         // A configuration counts as valid only if it loads and
@@ -553,8 +553,7 @@ namespace Diagnostic_downloader
                                 MessageBox.Show(Settings.text_Report_181, Settings.text_Title_4, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         // The downloaded files are removed on every outcome of this step, so the
-                        // next update starts from empty. Windows paths ignore case, so these names
-                        // match the sddvzconfWEB.xml used above.
+                        // next update starts from empty.
                         if (File.Exists(Settings.dataPath + "\\sddvzconfWeb.xml") == true)
                             Misc.DeleteFile(Settings.dataPath + "\\sddvzconfWeb.xml");
                         if (File.Exists(Settings.dataPath + "\\codeWeb.bin") == true)

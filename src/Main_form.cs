@@ -390,9 +390,9 @@ namespace Diagnostic_downloader
                     File.Copy(Settings.applicationPath + "\\sddvzconfcode.bin", Settings.dataPath + "\\sddvzconfcode.bin", true);
                 }
                 // Testování, zda existuje soubor s nálezy chyb aplikace
-                if (!File.Exists(Settings.dataPath + "\\Bug_list.xml") || deleteFile)
+                if (!File.Exists(Settings.dataPath + "\\bug_list.xml") || deleteFile)
                 {   // patrně zřejmě neexistuje
-                    File.Copy(Settings.applicationPath + "\\Bug_list.xml", Settings.dataPath + "\\Bug_list.xml", true);
+                    File.Copy(Settings.applicationPath + "\\Bug_list.xml", Settings.dataPath + "\\bug_list.xml", true);
                 }
 
                 checkFileOK = true;
@@ -646,9 +646,9 @@ namespace Diagnostic_downloader
         }
 
         /// <summary>
-        /// Returns true when a downloaded configuration should replace the profile copy. The date
-        /// is compared in the opposite direction from CheckVersions: the profile copy being older
-        /// than the download triggers an update.
+        /// Returns true when a downloaded configuration should replace the profile copy. The
+        /// comparisons run in the opposite direction from CheckVersions: a profile copy older, or
+        /// with a lower version, than the download triggers an update.
         /// </summary>
         public bool CheckUpdateVersions(XmlDocument downloadedConfiguration)
         {
@@ -708,13 +708,13 @@ namespace Diagnostic_downloader
             {
                 requestToUpdateFile = true;
             }
-            else if (versionMajor > versionMajorConf)
+            else if (versionMajorConf > versionMajor)
             {
                 requestToUpdateFile = true;
             }
             else if (versionMajor == versionMajorConf)
             {
-                if (versionMinor > versionMinorConf)
+                if (versionMinorConf > versionMinor)
                 {
                     requestToUpdateFile = true;
                 }
