@@ -29,8 +29,8 @@ namespace Diagnostic_downloader.Tests
         public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         /// <summary>Called once for each other dialog of the program (not message or file boxes).</summary>
         public Action<Form> OnDialog;
-        /// <summary>The file an open-file dialog answers with.</summary>
-        public string FileToOpen;
+        /// <summary>The files the next open-file dialogs answer with.</summary>
+        public readonly Queue<string> FilesToOpen = new Queue<string>();
 
         private readonly System.Windows.Forms.Timer dialogTimer = new System.Windows.Forms.Timer();
         private readonly HashSet<Form> handled = new HashSet<Form>();
@@ -164,6 +164,8 @@ namespace Diagnostic_downloader.Tests
 
         private void AnswerDialogs(object sender, EventArgs e)
         {
+            // The file dialogs keep their form between two ShowDialog calls.
+            handled.RemoveWhere(dialog => !dialog.Visible);
             foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
             {
                 string type = dialog.GetType().FullName;
@@ -186,14 +188,15 @@ namespace Diagnostic_downloader.Tests
                 else if (OnDialog != null)
                 {
                     handled.Add(dialog);
-                    OnDialog(dialog);
+                    // Posted, so the dialog's own message boxes are answered by later ticks.
+                    dialog.BeginInvoke(OnDialog, dialog);
                 }
             }
         }
 
         /// <summary>
         /// A folder dialog is confirmed with the folder preset by the program; a file dialog gets
-        /// FileToOpen typed in.
+        /// the next of FilesToOpen typed in.
         /// </summary>
         private void AnswerFileDialog(Form dialog)
         {
@@ -203,7 +206,7 @@ namespace Diagnostic_downloader.Tests
             Button open = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
             if (name != null && open != null)
             {
-                name.Text = FileToOpen;
+                name.Text = FilesToOpen.Dequeue();
                 open.PerformClick();
             }
             else
