@@ -183,7 +183,7 @@ namespace Diagnostic_downloader.Tests
                 else if (type.EndsWith("CommonDialog+DialogForm"))
                 {
                     handled.Add(dialog);
-                    AnswerFileDialog(dialog);
+                    dialog.BeginInvoke(new Action<Form>(AnswerFileDialog), dialog);
                 }
                 else if (OnDialog != null)
                 {
@@ -206,7 +206,11 @@ namespace Diagnostic_downloader.Tests
             Button open = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
             if (name != null && open != null)
             {
-                name.Text = FilesToOpen.Dequeue();
+                // The folder first, as the program's start folder "C:\" does not exist here.
+                string file = FilesToOpen.Dequeue();
+                name.Text = Path.GetDirectoryName(file);
+                open.PerformClick();
+                name.Text = Path.GetFileName(file);
                 open.PerformClick();
             }
             else
