@@ -488,10 +488,9 @@ namespace Diagnostic_downloader
         /// </summary>
         private void Logout(object sender, EventArgs e)
         {
-            // A connection to the unit is closed first; the SFTP timer then resets the JCDL tab.
+            // A connection to the unit is closed first, which also lets the tab change.
             if (C_SSH_form.SFTPconnected)
                 ConnectJCDL(sender, e);
-            allowSwitchTab = true;
             tabControlUnits.SelectedIndex = 0;
 
             User.ClearUserInformation();

@@ -258,9 +258,6 @@ namespace Diagnostic_downloader
             // 
             // Status_1
             // 
-            this.Status_1.Size = new System.Drawing.Size(200, 17);
-            this.Status_1.AutoSize = false;
-            this.Status_1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.Status_1.Text = "oprávnění";
             // 
             // Status_2

@@ -195,6 +195,27 @@ namespace Diagnostic_downloader.Tests
         }
 
         [Fact]
+        public void A_DiL_disk_without_identification_shows_Neexistuje_and_may_be_formatted_whatever_the_licence()
+        {
+            // The mark alone, as a recording unit leaves a new DiL disk.
+            ProgramDriver.ResetDisks();
+            byte[] image = File.ReadAllBytes(DilImage);
+            Array.Clear(image, 16, 512 - 16);
+            File.WriteAllBytes(DilImage, image);
+            program = ProgramDriver.Start();
+            program.LoginAs(ADMIN, "KBS06");
+            program.SelectUnitTab(1);
+
+            Assert.Contains("Neexistuje", Form.textBox_info_disc.Text);
+            Assert.Equal("", Form.textBox_UIC_part1.Text);
+            Form.tabControl_action.SelectedIndex = 1;
+            TypeIdentification(new[] { "CZ", "CD", "91", "54", "7", "150", "215", "2" }, "001", "B1300003", "DKEMP", "rel. 1.0.0", true);
+            RunJob(Form.button_header_format, Settings.text_Report_12);
+
+            Assert.Equal("DZSMTV", HeaderField(File.ReadAllBytes(DilImage), 0));
+        }
+
+        [Fact]
         public void A_disk_gone_after_listing_fails_the_copy_with_its_message()
         {
             OnJdlgTab();

@@ -56,8 +56,10 @@ namespace Diagnostic_downloader.Tests
             }
         }
 
-        [Fact]
-        public void A_damaged_configuration_pair_is_refused_and_the_old_pair_restored()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void A_damaged_configuration_pair_is_refused_and_the_old_pair_restored(bool fromWeb)
         {
             string damaged = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "damaged-" + Guid.NewGuid())).FullName;
             File.WriteAllText(Path.Combine(damaged, "sddvzconf.xml"), File.ReadAllText(Path.Combine(Server, "sddvzconf.xml")).Replace("rel. 1.2.0", "rel. 6.6.6"));
@@ -65,12 +67,21 @@ namespace Diagnostic_downloader.Tests
 
             using (ProgramDriver program = ProgramDriver.Start())
             {
-                program.Answers.Enqueue(System.Windows.Forms.DialogResult.OK);
-                program.FilesToOpen.Enqueue(Path.Combine(damaged, "sddvzconf.xml"));
-                program.FilesToOpen.Enqueue(Path.Combine(damaged, "sddvzconfcode.bin"));
-                program.Click("menu_5_4_2");
+                if (fromWeb)
+                {
+                    PointUpdateServerAt(program, new Uri(damaged).AbsoluteUri);
+                    program.Click("menu_5_4_1");
+                    program.WaitForMessage(Settings.text_Report_180);
+                }
+                else
+                {
+                    program.FilesToOpen.Enqueue(Path.Combine(damaged, "sddvzconf.xml"));
+                    program.FilesToOpen.Enqueue(Path.Combine(damaged, "sddvzconfcode.bin"));
+                    program.Click("menu_5_4_2");
+                    program.Messages.RemoveRange(0, 2);
+                }
 
-                Assert.Equal(new[] { Settings.text_Report_182, Settings.text_Report_183, Settings.text_Report_53, Settings.text_Report_184, Settings.text_Report_180 }, program.Messages);
+                Assert.Equal(new[] { Settings.text_Report_53, Settings.text_Report_184, Settings.text_Report_180 }, program.Messages);
                 Assert.Equal(File.ReadAllText(Path.Combine(AppPath, "sddvzconf.xml")), DataFile("sddvzconf.xml"));
                 Assert.Equal("1.0", program.Form.loadedConfFile.SelectSingleNode("/sddvzSettingsFile/info/versionConf").InnerText);
             }

@@ -1,6 +1,9 @@
 # Part of the stand-in for the JCDL diagnostic unit: settings and helpers shared by start.sh and stop.sh.
 # Sourced, not run. Everything the stand-in puts outside the repository lives in the paths below.
 
+# The stand-in runs in the C locale, whatever the program is started with.
+export LC_ALL=C
+
 JCDL_ADDR=127.0.0.1
 JCDL_PORT=10022
 JCDL_USER=jcdl
