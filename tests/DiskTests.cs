@@ -130,6 +130,28 @@ namespace Diagnostic_downloader.Tests
         }
 
         [Fact]
+        public void Cancel_stops_a_format_before_the_end_of_the_disk()
+        {
+            OnJdlgTab(256L * 1024 * 1024);
+            using (FileStream stream = File.OpenWrite(DilImage))
+            {
+                stream.Seek(-1, SeekOrigin.End);
+                stream.WriteByte(0xFF);
+            }
+            Form.tabControl_action.SelectedIndex = 1;
+
+            Form.button_format_all_memory.PerformClick();
+            Form.button_format_cancel.PerformClick();
+            program.WaitForMessage(Settings.text_Report_58);
+
+            using (FileStream stream = File.OpenRead(DilImage))
+            {
+                stream.Seek(-1, SeekOrigin.End);
+                Assert.Equal(0xFF, stream.ReadByte());
+            }
+        }
+
+        [Fact]
         public void Formatting_writes_the_typed_identification_and_clears_data_as_the_mode_says()
         {
             OnJdlgTab();
