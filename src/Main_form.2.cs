@@ -800,7 +800,8 @@ namespace Diagnostic_downloader
         /// This method display information about disk.
         /// </summary>
         /// <param name="index_disk">Index of Disk</param>
-        public void ShowsInformationAboutDisk(int index_disk)
+        /// <param name="setComponents">False leaves the action buttons as they are</param>
+        public void ShowsInformationAboutDisk(int index_disk, bool setComponents = true)
         {
             // index_disk must be a valid index into all the disk arrays used below, or the
             // indexing throws.
@@ -809,7 +810,8 @@ namespace Diagnostic_downloader
             // actions are unlocked. Other disks show in red.
             if (C_Diagnostic_downloader_form.diskFoundedArchive[index_disk] == true)
             {
-                DisEnableJDLGComponents(true, true, false);
+                if (setComponents)
+                    DisEnableJDLGComponents(true, true, false);
                 this.textBox_info_disc.ForeColor = Color.Black;
                 textBox_info_disc.Text += " " + Settings.text_disk_info_12 + " - " + C_Diagnostic_downloader_form.AZDDiskApplication[index_disk] + "\r\n";
                 textBox_info_disc.Text += " " + Settings.text_disk_info_13 + " - " + C_Diagnostic_downloader_form.AZDDiskUnit[index_disk] + "\r\n";
@@ -820,12 +822,10 @@ namespace Diagnostic_downloader
                 textBox_info_disc.Text += " " + Settings.text_disk_info_11 + " - " + C_Diagnostic_downloader_form.AZDDiskUIC[index_disk] + "\r\n";
 
                 textBox_info_disc.Text += " " + Settings.text_disk_info_17 + " - " + C_Diagnostic_downloader_form.AZDDiskLastFormatedBy[index_disk] + "\r\n";
-                // Both date lines come from shared single values, not per-disk arrays, so they
-                // show the latest read whatever disk is selected.
-                textBox_info_disc.Text += " " + Settings.text_disk_info_18 + " - " + C_Diagnostic_downloader_form.DateAndTimeFormating + "\r\n";
+                textBox_info_disc.Text += " " + Settings.text_disk_info_18 + " - " + C_Diagnostic_downloader_form.DateAndTimeFormating[index_disk] + "\r\n";
                 
                 textBox_info_disc.Text += " " + Settings.text_disk_info_19 + " - " + C_Diagnostic_downloader_form.AZDDiskLastReadedBy[index_disk] + "\r\n";
-                textBox_info_disc.Text += " " + Settings.text_disk_info_18 + " - " + C_Diagnostic_downloader_form.DateAndTimeReading + "\r\n";
+                textBox_info_disc.Text += " " + Settings.text_disk_info_18 + " - " + C_Diagnostic_downloader_form.DateAndTimeReading[index_disk] + "\r\n";
 
                 // Only ADMIN also sees the raw hardware data: model, interface, size, sectors and
                 // signature.
@@ -869,20 +869,23 @@ namespace Diagnostic_downloader
                         }
                         // A disk that is shown also unlocks the action panel, so copy and format
                         // can be applied to it.
-                        DisEnableJDLGComponents(true, true, false);
+                        if (setComponents)
+                            DisEnableJDLGComponents(true, true, false);
                     }
                     else
                     {
                         // Every other disk hides its details, and the action buttons are locked so
                         // nothing can be copied or formatted on it.
                         this.textBox_info_disc.Text = "INFO BLOCKED";
-                        DisEnableJDLGComponents(false, true, false);
+                        if (setComponents)
+                            DisEnableJDLGComponents(false, true, false);
                     }
                 }
                 else
                 {
                     textBox_info_disc.Text = "INFO BLOCKED";
-                    DisEnableJDLGComponents(false, true, false);
+                    if (setComponents)
+                        DisEnableJDLGComponents(false, true, false);
                 }
             }
         }

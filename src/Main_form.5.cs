@@ -895,6 +895,8 @@ namespace Diagnostic_downloader
         private void Refresh_disk_list(object sender, EventArgs e)
         {
             C_Diagnostic_downloader_form.ListBlocked = !C_Diagnostic_downloader_form.SaveAllDiskInformation("Win32_DiskDrive");
+            // The box has already toggled when its Click runs, so the flag follows it here.
+            C_Diagnostic_downloader_form.EnabledAllUSB = checkBox_all_usb.Checked;
             if (C_Diagnostic_downloader_form.ListBlocked)
                 MessageBox.Show(Settings.text_Report_33, Settings.text_Title_3, MessageBoxButtons.OK, MessageBoxIcon.Error);
             else if (checkBox_all_usb.Checked)
@@ -914,12 +916,18 @@ namespace Diagnostic_downloader
         }
 
         /// <summary>
-        /// Reads the selected disk's header again.
+        /// Reads the selected disk's header again and shows it in the information box.
         /// </summary>
         private void timer_DiL_read_header_Tick(object sender, EventArgs e)
         {
             if (listBox_all_disk.SelectedIndex >= 0)
-                C_Diagnostic_downloader_form.RefreshChangedCALDANIADiskInformation(C_Diagnostic_downloader_form, C_Diagnostic_downloader_form.FindIndexDisk(listBox_all_disk.SelectedItem.ToString()));
+            {
+                int diskIndex = C_Diagnostic_downloader_form.FindIndexDisk(listBox_all_disk.SelectedItem.ToString());
+                C_Diagnostic_downloader_form.RefreshChangedCALDANIADiskInformation(C_Diagnostic_downloader_form, diskIndex);
+                // Only the text: the buttons keep the role's state that UpdateDiskInformation set.
+                if (diskIndex > 0)
+                    ShowsInformationAboutDisk(diskIndex, false);
+            }
         }
 
         #endregion //button

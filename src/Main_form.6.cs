@@ -701,7 +701,8 @@ namespace Diagnostic_downloader
                 // The connection timer's reset for a unit that is not connected runs at once.
                 timerSSHConnection_Tick(sender, e);
             }
-            else if (C_SSH_form.SFTPOpen(C_SSH_form.jcdlSftpClient))
+            // An aborted download may have connected the client again after the drop was shown.
+            else if (C_SSH_form.jcdlSftpClient.IsConnected || C_SSH_form.SFTPOpen(C_SSH_form.jcdlSftpClient))
             {
                 C_SSH_form.SFTPconnected = true;
                 // The tab stays on the unit until it is disconnected.

@@ -113,6 +113,8 @@ namespace Diagnostic_downloader
                         this.menu_4_2.Enabled = true;
                         this.menu_4_3.Enabled = false;
                         this.menu_5_5.Enabled = true;
+                        this.DisEnableHardDiskCountTimerJDLG(true);
+                        this.DisEnableDiLReadHeaderTimerJDLG(true);
 
                         break;
                     case 2:

@@ -684,15 +684,15 @@ namespace Diagnostic_downloader
             // 
             // radioButton_A
             // 
-            this.radioButton_A.AutoSize = true;
             this.radioButton_A.Location = new System.Drawing.Point(10, 20);
+            this.radioButton_A.Size = new System.Drawing.Size(50, 24);
             this.radioButton_A.Text = "A";
             this.radioButton_A.Name = "radioButton_A";
             // 
             // radioButton_B
             // 
-            this.radioButton_B.AutoSize = true;
             this.radioButton_B.Location = new System.Drawing.Point(70, 20);
+            this.radioButton_B.Size = new System.Drawing.Size(50, 24);
             this.radioButton_B.Text = "B";
             this.radioButton_B.Name = "radioButton_B";
             // 

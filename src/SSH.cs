@@ -36,11 +36,11 @@ namespace Diagnostic_downloader
         {
             Boolean retVal = false;
             SSHIPAdress = IP; SSHPort = port; SSHUserName = userName;
+            // "APPPath" in the settings files stands for the key shipped beside the program.
+            SSHKeyPath = keyPath == "APPPath" ? Settings.applicationPath + @"\AZDPrivateKey.ppk" : keyPath;
 
             try
             {
-                // The key is read from SSHKeyPath, which this method does not set, so it has to be
-                // assigned beforehand.
                 connInfoSSH = new ConnectionInfo(SSHIPAdress, SSHPort, SSHUserName, new PrivateKeyAuthenticationMethod(SSHUserName, new PrivateKeyFile(SSHKeyPath)));
                 if (SFTPCreate(connInfoSSH) == true)
                 {

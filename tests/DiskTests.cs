@@ -16,6 +16,8 @@ namespace Diagnostic_downloader.Tests
     {
         private const int ADMIN = 43211234;
         private static readonly string DilImage = Path.Combine(ProgramDriver.DiskImages, "disk1-dil.img");
+        private static readonly string UsbImage = Path.Combine(ProgramDriver.DiskImages, "disk2-usb.img");
+        private static readonly string SecondDilImage = Path.Combine(ProgramDriver.DiskImages, "disk3-dil.img");
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "copies-" + Guid.NewGuid())).FullName;
         private ProgramDriver program;
 
@@ -82,7 +84,7 @@ namespace Diagnostic_downloader.Tests
         }
 
         [Fact]
-        public void The_DiL_disk_is_listed_with_its_identification_and_all_usb_adds_the_blank_disk()
+        public void The_DiL_disk_is_listed_with_its_identification_and_all_usb_adds_the_blank_disk_which_copies_after_the_not_DiL_question()
         {
             OnJdlgTab();
 
@@ -100,6 +102,44 @@ namespace Diagnostic_downloader.Tests
 
             Assert.Equal(new object[] { "\\\\.\\PHYSICALDRIVE1 - disk1-dil", "\\\\.\\PHYSICALDRIVE2 - disk2-usb" }, Form.listBox_all_disk.Items.Cast<object>());
             Assert.Empty(program.Messages);
+            Form.listBox_all_disk.SelectedIndex = 1;
+            Assert.Contains("disk2-usb", Form.textBox_info_disc.Text);
+            RunJob(Form.button_copy_all_data, Settings.text_Report_9);
+            Assert.Equal(Settings.text_Report_47, program.Messages[0]);
+            Assert.Equal(File.ReadAllBytes(UsbImage), File.ReadAllBytes(Directory.GetFiles(folder, "*_all.bin").Single()));
+
+            // A second click shows the DiL disks only.
+            ClickCheckBox(Form.checkBox_all_usb);
+            Assert.Equal(new object[] { "\\\\.\\PHYSICALDRIVE1 - disk1-dil" }, Form.listBox_all_disk.Items.Cast<object>());
+        }
+
+        [Fact]
+        public void While_the_tab_is_shown_a_new_disk_is_listed_and_after_a_copy_the_information_names_the_reader()
+        {
+            OnJdlgTab();
+
+            File.Copy(DilImage, SecondDilImage);
+            program.Pump(() => Form.listBox_all_disk.Items.Count == 2, 10);
+            Assert.Equal(2, Form.listBox_all_disk.Items.Count);
+
+            RunJob(Form.button_copy_all_data, Settings.text_Report_9);
+            program.Pump(() => Form.textBox_info_disc.Text.Contains("Jan Novák"), 10);
+            Assert.Contains("Jan Novák", Form.textBox_info_disc.Text);
+        }
+
+        [Fact]
+        public void Each_DiL_disk_shows_its_own_dates()
+        {
+            ProgramDriver.ResetDisks();
+            byte[] image = File.ReadAllBytes(DilImage);
+            Encoding.UTF8.GetBytes("02.02.2025 09:00:00").CopyTo(image, 16 + 32 * 8);
+            File.WriteAllBytes(SecondDilImage, image);
+            OnJdlgTab();
+
+            Form.listBox_all_disk.SelectedIndex = 0;
+            Assert.Contains("01.12.2026 08:00:00", Form.textBox_info_disc.Text);
+            Form.listBox_all_disk.SelectedIndex = 1;
+            Assert.Contains("02.02.2025 09:00:00", Form.textBox_info_disc.Text);
         }
 
         [Fact]
@@ -242,7 +282,7 @@ namespace Diagnostic_downloader.Tests
         {
             OnJdlgTab();
             File.Delete(DilImage);
-            File.Delete(Path.Combine(ProgramDriver.DiskImages, "disk2-usb.img"));
+            File.Delete(UsbImage);
 
             RunJob(Form.button_copy_all_data, Settings.text_Report_69);
 
@@ -278,6 +318,7 @@ namespace Diagnostic_downloader.Tests
         public void Dispose()
         {
             program?.Dispose();
+            File.Delete(SecondDilImage);
             Directory.Delete(folder, true);
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -270,21 +271,74 @@ namespace Diagnostic_downloader.Tests
             Assert.Equal(Settings.text_jcdl_connect, Form.btnConnectJCDL.Text);
         }
 
-        [Fact]
-        public void New_and_default_connection_settings_are_saved_and_used_by_the_next_connect()
+        /// <summary>
+        /// Types the value into the box of the unit settings dialog and sets it.
+        /// </summary>
+        private void SetConnectionSetting(string textBox, string value)
         {
             UseDialog("menu_4_3", dialog =>
             {
-                ProgramDriver.Field<TextBox>(dialog, "textBoxPortJCDL").Text = "1";
+                ProgramDriver.Field<TextBox>(dialog, textBox).Text = value;
                 ProgramDriver.Field<Button>(dialog, "btnSetSettingsJCDL").PerformClick();
             });
-            Assert.Contains("<port>1</port>", File.ReadAllText(Path.Combine(ProgramDriver.DataPath, "sddvzuser.xml")));
+        }
+
+        private static string UserSettings()
+        {
+            return File.ReadAllText(Path.Combine(ProgramDriver.DataPath, "sddvzuser.xml"));
+        }
+
+        [Fact]
+        public void New_and_default_connection_settings_are_saved_and_used_by_the_next_connect()
+        {
+            SetConnectionSetting("textBoxPortJCDL", "1");
+            Assert.Contains("<port>1</port>", UserSettings());
             Form.btnConnectJCDL.PerformClick();
             Assert.Equal(new[] { Settings.text_Report_153, Settings.text_Report_157 }, program.Messages);
 
             UseDialog("menu_4_3", dialog => ProgramDriver.Field<Button>(dialog, "btnSetDefSettingsJCDL").PerformClick());
-            Assert.Contains("<port>10022</port>", File.ReadAllText(Path.Combine(ProgramDriver.DataPath, "sddvzuser.xml")));
+            Assert.Contains("<port>10022</port>", UserSettings());
             Connect();
+        }
+
+        [Fact]
+        public void A_missing_key_file_is_refused_and_another_key_is_saved_and_used_by_the_next_connect()
+        {
+            SetConnectionSetting("textBoxKeyPathJCDL", Path.Combine(folder, "missing.ppk"));
+            Assert.Equal(new[] { Settings.text_Report_151 }, program.Messages);
+            Assert.Contains("<key>APPPath</key>", UserSettings());
+
+            // An RSA key that the unit does not accept.
+            string otherKey = Path.Combine(folder, "other.ppk");
+            using (Process keygen = Process.Start(new ProcessStartInfo("ssh-keygen", "-q -t rsa -m PEM -N \"\" -f " + otherKey) { UseShellExecute = false }))
+            {
+                keygen.WaitForExit();
+            }
+            program.Messages.Clear();
+            SetConnectionSetting("textBoxKeyPathJCDL", otherKey);
+            Assert.Contains("<key>" + otherKey + "</key>", UserSettings());
+            Form.btnConnectJCDL.PerformClick();
+            Assert.Equal(new[] { Settings.text_Report_153, Settings.text_Report_157 }, program.Messages);
+
+            UseDialog("menu_4_3", dialog => ProgramDriver.Field<Button>(dialog, "btnSetDefSettingsJCDL").PerformClick());
+            Connect();
+        }
+
+        [Fact]
+        public void Connect_works_when_an_aborted_download_connected_the_client_again_after_the_drop_was_shown()
+        {
+            Connect();
+
+            // The abort handler of the download thread closes the client, the connection timer
+            // shows the drop, then the handler connects the client again.
+            Form.C_SSH_form.SFTPClose(Form.C_SSH_form.jcdlSftpClient);
+            program.WaitForMessage(Settings.text_Report_169, 5);
+            Form.C_SSH_form.SFTPOpen(Form.C_SSH_form.jcdlSftpClient);
+            Form.btnConnectJCDL.PerformClick();
+
+            Assert.DoesNotContain(Settings.text_Report_157, program.Messages);
+            Assert.True(Form.C_SSH_form.SFTPconnected);
+            Assert.Contains("DZSMTV", Form.tB_JCDL_Info.Text);
         }
 
         [Fact]
