@@ -45,6 +45,14 @@ namespace Diagnostic_downloader
 
             string s;
 
+            // Read both codes before anything else, the loading of the file included, could
+            // overwrite the thread's last error.
+            if (with_Win_errors)
+              {
+                WinAPI_err = WinApi.GetLastError();
+                Win32_err = Marshal.GetLastWin32Error();
+              }
+
             XmlDocument xmlBugFile = new XmlDocument();
             if (LoadBugFile(xmlBugFile, xmlBugFilePath))
               {
@@ -59,10 +67,6 @@ namespace Diagnostic_downloader
 
                 if (with_Win_errors)
                   {
-                    // Read both codes before anything else could overwrite the thread's last
-                    // error.
-                    WinAPI_err = WinApi.GetLastError();
-                    Win32_err = Marshal.GetLastWin32Error();
                     str_to_save += "WinAPI: " + WinAPI_err.ToString() + "\r\n" + "Win32: " + Win32_err.ToString() + "\r\n";
                   }
 

@@ -649,9 +649,7 @@ namespace Diagnostic_downloader
                 byte[] bs = enc.GetBytes(XMLFileToString(xmlFile));
                 bs = x.ComputeHash(bs);
                 hash_code = Convert.ToBase64String(bs);
-                SaveStringToBinaryFile(Settings.dataPath + @"\sddvzconfcode.bin", hash_code);
-
-                return true;
+                return SaveStringToBinaryFile(Settings.dataPath + @"\sddvzconfcode.bin", hash_code);
             }
             catch (Exception e)
             {

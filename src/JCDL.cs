@@ -391,12 +391,14 @@ namespace Diagnostic_downloader
                     hashString += sha1.Hash[i].ToString("x2");
                 }
 
-                RSACryptoServiceProvider cryptoServiceProvider = new RSACryptoServiceProvider();
-                StreamReader r = new StreamReader(keyPath);
-                cryptoServiceProvider.FromXmlString(r.ReadToEnd());
+                byte[] encryptedBytes;
+                using (RSACryptoServiceProvider cryptoServiceProvider = new RSACryptoServiceProvider())
+                {
+                    cryptoServiceProvider.FromXmlString(File.ReadAllText(keyPath));
 
-                // Now encrypr RSA
-                byte[] encryptedBytes = cryptoServiceProvider.Encrypt(ASCIIEncoding.ASCII.GetBytes(hashString), false);
+                    // Now encrypr RSA
+                    encryptedBytes = cryptoServiceProvider.Encrypt(ASCIIEncoding.ASCII.GetBytes(hashString), false);
+                }
                 FileStream stream = new FileStream(sigPath, FileMode.Create);
                 stream.Write(encryptedBytes, 0, encryptedBytes.Length);
                 stream.Close();
@@ -568,11 +570,10 @@ namespace Diagnostic_downloader
                         if (CheckHashFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
                         {
                             // Hash is OK. Add node to access file
-                            timestamp = GetUnixTimeStamp(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
-                            AddNodeToAccessFile(timestamp, User.userName + "-" + User.userSurname + "_" + User.userCompany, actiontext);
+                            timestamp = GetUnixTimeStamp(DateTime.UtcNow.ToString());
 
                             // Hash edited files
-                            if (HashXMLFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
+                            if (AddNodeToAccessFile(timestamp, User.userName + "-" + User.userSurname + "_" + User.userCompany, actiontext) && HashXMLFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
                             {
                                 // Add and sign Done &Upload
                                 if (ssh.SFTPUploadFile("/usr/diagConc", Settings.dataPath, "archiveAccess.xml", true, c_SSH.jcdlSftpClient))
@@ -619,11 +620,10 @@ namespace Diagnostic_downloader
                     if (CheckHashFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
                     {
                         // Hash is OK. Add node to access file
-                        timestamp = GetUnixTimeStamp(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
-                        AddNodeToAccessFile(timestamp, User.userName + "-" + User.userSurname + "_" + User.userCompany, actiontext);
+                        timestamp = GetUnixTimeStamp(DateTime.UtcNow.ToString());
 
                         // Hash edited files
-                        if (HashXMLFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
+                        if (AddNodeToAccessFile(timestamp, User.userName + "-" + User.userSurname + "_" + User.userCompany, actiontext) && HashXMLFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
                         {
                             // Add and sign Done &Upload
                             if (ssh.SFTPUploadFile("/usr/diagConc", Settings.dataPath, "archiveAccess.xml", true, c_SSH.jcdlSftpClient))
@@ -812,13 +812,13 @@ namespace Diagnostic_downloader
                     retValue = false;
                 }
 
-                if (!ssh.SFTPExist("/usr/diagConc/JCDLsettime.sh", c_SSH.jcdlSftpClient))
+                if (!ssh.SFTPExist("/usr/diagConc/LED_blink.sh", c_SSH.jcdlSftpClient))
                 {
                     output += " - LED_blink.sh\r\n";
                     retValue = false;
                 }
 
-                if (!ssh.SFTPExist("/usr/diagConc/JCDLsettime.sh", c_SSH.jcdlSftpClient))
+                if (!ssh.SFTPExist("/usr/diagConc/LED_blink.sh", c_SSH.jcdlSftpClient))
                 {
                     output += " - LED_blink.sh\r\n";
                     retValue = false;
@@ -974,8 +974,8 @@ namespace Diagnostic_downloader
         {
             int retvalue = 2;
             byte valueFromFile = 0;
-            bool checker = true;
             string completePath = Path.Combine(path, statusFile);
+            bool checker = File.Exists(completePath);
 
             if(File.Exists(completePath))
             {

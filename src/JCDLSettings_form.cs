@@ -37,14 +37,15 @@ namespace Diagnostic_downloader
         }
 
         /// <summary>
-        /// The port text must parse as a whole number. The device settings go through
-        /// SSHSaveSettings first, and the user XML file is changed and saved only when that returns
-        /// true, so a refused value never reaches sddvzuser.xml.
+        /// The port text must parse as a whole number, else the settings are refused. The device
+        /// settings go through SSHSaveSettings first, and the user XML file is changed and saved
+        /// only when that returns true, so a refused value never reaches sddvzuser.xml.
         /// </summary>
         private void SetNewSettings(object sender, EventArgs e)
         {
+            Int32 port;
             // pokus o zapis do souboru 
-            if (sshClass.SSHSaveSettings(textBoxIPJCDL.Text, Convert.ToInt32(textBoxPortJCDL.Text), 
+            if (Int32.TryParse(textBoxPortJCDL.Text, out port) && sshClass.SSHSaveSettings(textBoxIPJCDL.Text, port, 
                 textBoxUserJCDL.Text, textBoxKeyPathJCDL.Text))
             {
                 // SelectSingleNode returns null for a missing node, and the write then throws into

@@ -250,9 +250,9 @@ namespace Diagnostic_downloader
             this.menu_3_13.Enabled = visible;
             this.menu_3_14.Enabled = visible;
             if ((User.licenceApplication[0] != "KBS06") && (C_Login_form.UID == C_Login.USER_ID.ADMIN))
-                this.menu_3_15.Visible = visible;
+                this.menu_3_15.Enabled = visible;
             else
-                this.menu_3_15.Visible = false;
+                this.menu_3_15.Enabled = false;
             this.menu_5_5.Enabled = visible;
         }
 

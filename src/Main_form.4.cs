@@ -169,6 +169,7 @@ namespace Diagnostic_downloader
 							menu_3_9.Enabled = state;
 							menu_3_10.Enabled = state;
 							if(C_Login_form.UID == C_Login.USER_ID.ADMIN) menu_3_11.Enabled = state;
+							else menu_3_11.Enabled = false;
 						}
 						else
 						{
@@ -487,7 +488,8 @@ namespace Diagnostic_downloader
 						else
 						{
 							// After a failed signature check, answering yes deletes the pair on
-							// the unit and lets the user create it again. Answering no returns 7.
+							// the unit and lets the user create it again, which is then downloaded
+							// and checked as above. Answering no returns 7.
 							if(MessageBox.Show(Settings.text_Report_123, Settings.text_Title_4, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 							{
 								if(C_SSH_form.SFTPExist("/usr/diagConc/archiveInfo.xml", C_SSH_form.jcdlSftpClient)) C_SSH_form.SFTPDeleteFile("/usr/diagConc/archiveInfo.xml", C_SSH_form.jcdlSftpClient);
@@ -499,7 +501,7 @@ namespace Diagnostic_downloader
 
 								if(C_SSH_form.SFTPExist("/usr/diagConc/archiveInfo.xml", C_SSH_form.jcdlSftpClient) && C_SSH_form.SFTPExist("/usr/diagConc/archiveInfo.xml.sig", C_SSH_form.jcdlSftpClient))
 								{
-									createNewXMLFiles = true;
+									imResult = DownloadJCDLArchiveInfo(archiveInfo);
 								}
 								else
 								{

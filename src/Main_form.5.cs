@@ -239,6 +239,7 @@ namespace Diagnostic_downloader
                         {
                             // The information needed for formatting, checked against
                             // loadedConfFile, is incomplete, so formatting is refused.
+                            DisEnableDiLReadHeaderTimerJDLG(true);
                             MessageBox.Show(Settings.text_Report_39, Settings.text_Title_3, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 
@@ -767,7 +768,8 @@ namespace Diagnostic_downloader
 
                             //values
                             C_Diagnostic_downloader_form.endDownloading = false;
-                            // The memory is claimed before the index check below.
+                            // The memory is claimed before the index check below, and released
+                            // again where no copy starts.
                             C_Diagnostic_downloader_form.workingWithMemory = true;
                             C_Diagnostic_downloader_form.finishedPercent = 0;
                             status_ProgressBar_finished_percent.Value = 0;
@@ -810,7 +812,10 @@ namespace Diagnostic_downloader
                                         t_save.Start(indexSelectedDisk);
                                     }
                                     else
+                                    {
+                                        C_Diagnostic_downloader_form.workingWithMemory = false;
                                         DisEnableDiLReadHeaderTimerJDLG(true);
+                                    }
                                 }
                                 else
                                 {
@@ -834,6 +839,7 @@ namespace Diagnostic_downloader
                             else
                             {
                                 // Restores the read-header timer.
+                                C_Diagnostic_downloader_form.workingWithMemory = false;
                                 DisEnableDiLReadHeaderTimerJDLG(true);
                                 MessageBox.Show(Settings.text_Report_15, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }

@@ -345,6 +345,10 @@ namespace Diagnostic_downloader
                     /* wait to end of downloading */
                     if (!C_SSH_form.DownloadingArchive)
                     {
+                        // A download the thread could not finish adds nothing to the access log
+                        // and ends with the download error message.
+                        if (C_SSH_form.SFTPErrorDownloadingArchive)
+                            C_JCDL_form.currJCDLAction = JCDLAction.DownloadArchiveError;
                         SetJCDLComponentsAction(false, (int)TextStatusMessage.jcdlTabFilling);
                         C_JCDL_form.currDownloadingState = JCDLDownloading.AddInfToAcces;
                     }
@@ -588,9 +592,10 @@ namespace Diagnostic_downloader
                     // itself is uploaded to /mnt/card/akpkg.
                     if (C_SSH_form.SFTPExist("/var/aksum/" + fileName, C_SSH_form.jcdlSftpClient))
                         C_SSH_form.SFTPDeleteFile("/var/aksum/" + fileName, C_SSH_form.jcdlSftpClient);
-                    C_SSH_form.SFTPUploadFile("/mnt/card/akpkg", folderPath, fileName, true, C_SSH_form.jcdlSftpClient);
-
-                    MessageBox.Show(Settings.text_Report_205a + " " + fileName + " " + Settings.text_Report_205b, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (C_SSH_form.SFTPUploadFile("/mnt/card/akpkg", folderPath, fileName, true, C_SSH_form.jcdlSftpClient))
+                        MessageBox.Show(Settings.text_Report_205a + " " + fileName + " " + Settings.text_Report_205b, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else
+                        MessageBox.Show(Settings.text_Report_206, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }

@@ -241,6 +241,7 @@ namespace Diagnostic_downloader
                             this.menu_5_5.Enabled = true;
                         }
                         this.DisEnableHardDiskCountTimerJDLG(false);
+                        this.DisEnableDiLReadHeaderTimerJDLG(false);
 
                         break;
                     default:
@@ -281,6 +282,7 @@ namespace Diagnostic_downloader
                         this.menu_4_3.Enabled = false;
                         this.menu_5_5.Enabled = false;
                         this.DisEnableHardDiskCountTimerJDLG(false);
+                        this.DisEnableDiLReadHeaderTimerJDLG(false);
 
                         break;
                 }

@@ -31,6 +31,7 @@ namespace Diagnostic_downloader
         public SftpClient jcdlSftpClient; // SFTP connection client
 
         public volatile Boolean SFTPAbortDownloadingArchive; // abort downloading archive
+        public volatile Boolean SFTPErrorDownloadingArchive; // archive was not downloaded (read after DownloadingArchive is cleared)
 
         public Boolean SSHSaveSettings(String IP, Int32 port, String userName, String keyPath) // save SSH connection settings for connection with server
         {
@@ -129,7 +130,8 @@ namespace Diagnostic_downloader
             Boolean retVal = false;
             // The download is written to "<name>.temp" first, so an existing local copy is
             // replaced only after the whole transfer succeeds. A failed transfer leaves the old
-            // file in place and may leave a partial .temp behind.
+            // file in place and may leave a partial .temp behind, which the next download
+            // overwrites.
             FullLocalPath = filePath + @"\" + fileName + ".temp";
             if (deletePrevious == true)
             {
@@ -142,9 +144,8 @@ namespace Diagnostic_downloader
             {
                 if (sftp.IsConnected == true)
                 {
-                    // OpenWrite does not truncate, so a leftover .temp longer than the new
-                    // download would keep trailing bytes unless deletePrevious removed it above.
-                    using (var fileStream = File.OpenWrite(FullLocalPath))
+                    // Create truncates a leftover .temp, so no trailing bytes of it stay.
+                    using (var fileStream = File.Create(FullLocalPath))
                     {
                         sftp.DownloadFile(fromPath + @"/" + fileName, fileStream);
                     }
@@ -304,15 +305,11 @@ namespace Diagnostic_downloader
             catch (Renci.SshNet.Common.SftpPermissionDeniedException)
             {
                 // This runs only when SFTP reports permission denied, and retries the delete
-                // through sudo over SSH. Any text printed by rm is read as failure. If rm prints
-                // nothing, retVal keeps its earlier value, which is false unless something after
-                // line 280 threw.
+                // through sudo over SSH. Any text printed by rm, or an exit status other than 0,
+                // is read as failure.
                 if (SSHToDoCommand(("sudo rm " + ShellQuote(filePath)), ref result, ref exitStatus))
                 {
-                    if (result != "")
-                    {
-                        retVal = false;
-                    }
+                    retVal = result == "" && exitStatus == 0;
                 }
 
                 StackTrace stackTrace = new StackTrace(new StackFrame(true));
@@ -433,8 +430,8 @@ namespace Diagnostic_downloader
             char[] values = cmdresultSSH.ToCharArray();
             try
             {
-                // Any character that is not a digit leaves the size at 0, and so does empty output
-                // from a failed command. Only an exception from the conversion gives -1.
+                // Any character that is not a digit leaves the size at 0. Empty output, as from a
+                // failed command, makes the conversion throw and gives -1.
                 foreach (char letter in values)
                 {
                     if (Char.IsDigit(letter) == false)
@@ -569,6 +566,7 @@ namespace Diagnostic_downloader
         {
             String resultFromSSH = "";
             String path = (String)pathforDownloading;
+            SFTPErrorDownloadingArchive = false;
 
             try
             {
@@ -600,7 +598,7 @@ namespace Diagnostic_downloader
                             // leaves the file name to download.
                             resultFromSSH = resultFromSSH.Replace("\n", "");
 
-                            SFTPDownloadFile("/usr/diagConc/archiveTemp", path, resultFromSSH, false, jcdlSftpClient);
+                            SFTPErrorDownloadingArchive = !SFTPDownloadFile("/usr/diagConc/archiveTemp", path, resultFromSSH, false, jcdlSftpClient);
                         }
 
                         client.Disconnect();
@@ -619,6 +617,14 @@ namespace Diagnostic_downloader
                 SFTPClose(jcdlSftpClient);
                 SFTPOpen(jcdlSftpClient);
             }
+            catch (Exception exc)
+            {
+                // A connection failure or a listing that is not a number ends the thread as a
+                // failed download.
+                StackTrace stackTrace = new StackTrace(new StackFrame(true));
+                BugList.AddBugToFile(Settings.dataPath + @"\bug_list.xml", stackTrace, true, true, exc.ToString());
+                SFTPErrorDownloadingArchive = true;
+            }
             finally
             {
                 // This clears the busy flag even after a failure, so a new archive download thread
@@ -631,24 +637,33 @@ namespace Diagnostic_downloader
         {
             String path = (String)pathforDownloading;
 
-            using (var client = new SshClient(connInfoSSH))
+            try
             {
-                client.Connect();
+                using (var client = new SshClient(connInfoSSH))
+                {
+                    client.Connect();
 
-                if (SFTPExist("/usr/diagConc/archive.bin", jcdlSftpClient))
-                {
-                    SFTPDownloadFile("/usr/diagConc/", path, "archive.bin", false, jcdlSftpClient);
-                    client.Disconnect();
-                }
-                else
-                {
-                    MessageBox.Show(Settings.text_Report_109, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (SFTPExist("/usr/diagConc/archive.bin", jcdlSftpClient))
+                    {
+                        SFTPDownloadFile("/usr/diagConc/", path, "archive.bin", false, jcdlSftpClient);
+                        client.Disconnect();
+                    }
+                    else
+                    {
+                        MessageBox.Show(Settings.text_Report_109, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
-
-            // This is reached only if nothing above throws. An exception leaves DownloadingArchive
-            // set to true.
-            DownloadingArchive = false;
+            catch (Exception exc)
+            {
+                StackTrace stackTrace = new StackTrace(new StackFrame(true));
+                BugList.AddBugToFile(Settings.dataPath + @"\bug_list.xml", stackTrace, true, true, exc.ToString());
+            }
+            finally
+            {
+                // Cleared after a failure too, so a new archive download thread can be started.
+                DownloadingArchive = false;
+            }
         }
     }
 }

@@ -104,8 +104,11 @@ namespace Diagnostic_downloader.Tests
             Assert.Empty(program.Messages);
             Form.listBox_all_disk.SelectedIndex = 1;
             Assert.Contains("disk2-usb", Form.textBox_info_disc.Text);
+            // Declining the question starts nothing and leaves the disk free for the next copy.
+            program.Answers.Enqueue(DialogResult.No);
+            Form.button_copy_all_data.PerformClick();
             RunJob(Form.button_copy_all_data, Settings.text_Report_9);
-            Assert.Equal(Settings.text_Report_47, program.Messages[0]);
+            Assert.Equal(new[] { Settings.text_Report_47, Settings.text_Report_47 }, program.Messages.Take(2));
             Assert.Equal(File.ReadAllBytes(UsbImage), File.ReadAllBytes(Directory.GetFiles(folder, "*_all.bin").Single()));
 
             // A second click shows the DiL disks only.
@@ -230,9 +233,9 @@ namespace Diagnostic_downloader.Tests
         }
 
         [Theory]
-        [InlineData("", "rel. 1.0.0")]
-        [InlineData("DKEMP", "rel. 9.9.9")]
-        public void An_incomplete_or_not_allowed_identification_is_refused(string configuration, string sw)
+        [InlineData("", "rel. 1.0.0", "button_header_format")]
+        [InlineData("DKEMP", "rel. 9.9.9", "button_format_all_memory")]
+        public void An_incomplete_or_not_allowed_identification_is_refused_and_the_header_read_again(string configuration, string sw, string button)
         {
             OnJdlgTab();
             byte[] before = File.ReadAllBytes(DilImage);
@@ -240,10 +243,11 @@ namespace Diagnostic_downloader.Tests
             Form.textBox_configuration.Text = configuration;
             Form.textBox_sw.Text = sw;
 
-            Form.button_header_format.PerformClick();
+            program.Click(button);
 
             Assert.Equal(new[] { Settings.text_Report_67, Settings.text_Report_39 }, program.Messages);
             Assert.Equal(before, File.ReadAllBytes(DilImage));
+            Assert.True(program.Get<Timer>("timer_DiL_read_header").Enabled);
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -125,6 +127,20 @@ namespace Diagnostic_downloader.Tests
         }
 
         [Fact]
+        public void Archive_info_with_a_broken_signature_is_created_again_and_checked_when_the_user_agrees()
+        {
+            Connect();
+            Form.btnConnectJCDL.PerformClick();
+            File.WriteAllText(Unit + "archiveInfo.xml", File.ReadAllText(Unit + "archiveInfo.xml").Replace("JCDL311", "JCDL999"));
+
+            Form.btnConnectJCDL.PerformClick();
+
+            Assert.Equal(Settings.text_Report_123, program.Messages.First());
+            Assert.StartsWith(Settings.text_Report_83 + " ", program.Messages.Last());
+            Assert.Contains("JCDL311", Form.tB_JCDL_Info.Text);
+        }
+
+        [Fact]
         public void Download_brings_the_prepared_archive_and_records_it_in_the_access_log()
         {
             Connect();
@@ -133,9 +149,15 @@ namespace Diagnostic_downloader.Tests
             program.WaitForMessage(Settings.text_Report_10, 120);
 
             string archive = Directory.GetFiles(Unit + "archiveTemp").Single();
-            Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(Path.Combine(folder, Path.GetFileName(archive))));
+            string copy = Path.Combine(folder, Path.GetFileName(archive));
+            Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(copy));
             Assert.Contains("<action>AC</action>", AccessLog());
             Assert.Equal(Settings.text_button_downloadJCDL, Form.btnDownloadDiagnosticlJCDL.Text);
+
+            // A longer partial file left by an earlier transfer is overwritten, not kept at the end.
+            File.WriteAllBytes(copy + ".temp", new byte[new FileInfo(archive).Length + 1000]);
+            Assert.True(Form.C_SSH_form.SFTPDownloadFile(Unit + "archiveTemp", folder, Path.GetFileName(archive), false, Form.C_SSH_form.jcdlSftpClient));
+            Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(copy));
         }
 
         [Fact]
@@ -154,6 +176,22 @@ namespace Diagnostic_downloader.Tests
 
             // Only the partial .temp file of the transfer is left.
             Assert.Empty(Directory.GetFiles(folder, "*.tar.gz"));
+        }
+
+        [Fact]
+        public void A_download_thread_that_cannot_reach_the_unit_ends_as_failed()
+        {
+            Connect();
+            Form.C_SSH_form.SSHSaveSettings("127.0.0.1", 1, "jcdl", Form.C_SSH_form.SSHKeyPath);
+
+            Form.C_SSH_form.DownloadingArchive = true;
+            Form.C_SSH_form.SSHBeginDownloadArchive(folder);
+            Assert.False(Form.C_SSH_form.DownloadingArchive);
+            Assert.True(Form.C_SSH_form.SFTPErrorDownloadingArchive);
+
+            Form.C_SSH_form.DownloadingArchive = true;
+            Form.C_SSH_form.SSHBeginDownloadBinaryArchive(folder);
+            Assert.False(Form.C_SSH_form.DownloadingArchive);
         }
 
         [Fact]
@@ -186,10 +224,22 @@ namespace Diagnostic_downloader.Tests
         {
             Connect();
 
-            program.Click("menu_3_8");
+            // A month-first locale; the log keeps the Unix time of now.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                program.Click("menu_3_8");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Equal(new[] { Settings.text_Report_126 }, program.Messages);
             Assert.Contains("<action>HD</action>", AccessLog());
+            long accessTime = long.Parse(Regex.Match(AccessLog(), "<accessTime>(.*)</accessTime>").Groups[1].Value);
+            Assert.InRange(accessTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             Assert.True(Form.C_JCDL_form.CheckHashFile(Unit + "archiveAccess.xml", AppDomain.CurrentDomain.BaseDirectory + "RK.xml", Unit + "archiveAccess.xml.sig"));
         }
 
@@ -291,6 +341,16 @@ namespace Diagnostic_downloader.Tests
         [Fact]
         public void New_and_default_connection_settings_are_saved_and_used_by_the_next_connect()
         {
+            // A port that is no number is refused as the settings the unit does not take.
+            using (JCDLSettings_form settings = new JCDLSettings_form(Form.C_SSH_form, Form.C_Login_form, Form.loadedUserSettings, Form.loadedConfFile))
+            {
+                settings.Show();
+                ProgramDriver.Field<TextBox>(settings, "textBoxPortJCDL").Text = "port";
+                ProgramDriver.Field<Button>(settings, "btnSetSettingsJCDL").PerformClick();
+            }
+            Assert.Equal(new[] { Settings.text_Report_151 }, program.Messages);
+            program.Messages.Clear();
+
             SetConnectionSetting("textBoxPortJCDL", "1");
             Assert.Contains("<port>1</port>", UserSettings());
             Form.btnConnectJCDL.PerformClick();
