@@ -977,7 +977,7 @@ namespace Diagnostic_downloader
             string completePath = Path.Combine(path, statusFile);
             bool checker = File.Exists(completePath);
 
-            if(File.Exists(completePath))
+            if(checker)
             {
                 try
                 {
