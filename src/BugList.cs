@@ -43,7 +43,7 @@ namespace Diagnostic_downloader
 
             int count = 0;
 
-            string s;
+            string bug_node_name;
 
             // Read both codes before anything else, the loading of the file included, could
             // overwrite the thread's last error.
@@ -84,8 +84,8 @@ namespace Diagnostic_downloader
                     var bug_list_node = xmlBugFile.SelectSingleNode("/Bugs_from_Diagnostic_downloader/Bug_list");
                     // Element names come from the new count, e.g. Count 4 gives Bug_5; a
                     // hand-edited Count can repeat names.
-                    s = "Bug_" + Convert.ToString(count);
-                    var bug_node = xmlBugFile.CreateNode(XmlNodeType.Element, s, null);
+                    bug_node_name = "Bug_" + Convert.ToString(count);
+                    var bug_node = xmlBugFile.CreateNode(XmlNodeType.Element, bug_node_name, null);
                     bug_node.InnerText = str_to_save;
                     bug_list_node.AppendChild(bug_node);
                     // Nothing is written unless every node was found, so a partial update never

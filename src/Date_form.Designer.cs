@@ -25,7 +25,7 @@ namespace Diagnostic_downloader
             this.label_name = new System.Windows.Forms.Label();
             this.panel_text = new System.Windows.Forms.Panel();
             this.timerGetCurrentDateTime = new System.Windows.Forms.Timer(this.components);
-            this.btnCancelSettingsJCDL = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.monthCalendar = new System.Windows.Forms.MonthCalendar();
             this.labelDate = new System.Windows.Forms.Label();
             this.labelCurrentDate = new System.Windows.Forms.Label();
@@ -112,17 +112,17 @@ namespace Diagnostic_downloader
             this.timerGetCurrentDateTime.Interval = 20000;
             this.timerGetCurrentDateTime.Tick += new System.EventHandler(this.timerGetCurrentDateTime_Tick);
             // 
-            // btnCancelSettingsJCDL
+            // btnCancel
             // 
-            this.btnCancelSettingsJCDL.BackColor = System.Drawing.SystemColors.Control;
-            this.btnCancelSettingsJCDL.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.btnCancelSettingsJCDL.Location = new System.Drawing.Point(245, 223);
-            this.btnCancelSettingsJCDL.Name = "btnCancelSettingsJCDL";
-            this.btnCancelSettingsJCDL.Size = new System.Drawing.Size(100, 30);
-            this.btnCancelSettingsJCDL.TabIndex = 128;
-            this.btnCancelSettingsJCDL.Text = "storno";
-            this.btnCancelSettingsJCDL.UseVisualStyleBackColor = true;
-            this.btnCancelSettingsJCDL.Click += new System.EventHandler(this.btnCancelSettingsJCDL_Click);
+            this.btnCancel.BackColor = System.Drawing.SystemColors.Control;
+            this.btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.btnCancel.Location = new System.Drawing.Point(245, 223);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(100, 30);
+            this.btnCancel.TabIndex = 128;
+            this.btnCancel.Text = "storno";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancelSettingsJCDL_Click);
             // 
             // monthCalendar
             // 
@@ -163,7 +163,7 @@ namespace Diagnostic_downloader
             this.Controls.Add(this.labelCurrentDate);
             this.Controls.Add(this.labelDate);
             this.Controls.Add(this.monthCalendar);
-            this.Controls.Add(this.btnCancelSettingsJCDL);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.panel_text);
             this.Controls.Add(this.labelDateMinutes);
             this.Controls.Add(this.labelDateHours);
@@ -197,7 +197,7 @@ namespace Diagnostic_downloader
         private System.Windows.Forms.Label label_name;
         private System.Windows.Forms.Panel panel_text;
         private System.Windows.Forms.Timer timerGetCurrentDateTime;
-        public System.Windows.Forms.Button btnCancelSettingsJCDL;
+        public System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.MonthCalendar monthCalendar;
         public System.Windows.Forms.Label labelDate;
         public System.Windows.Forms.Label labelCurrentDate;

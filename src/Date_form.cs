@@ -25,17 +25,17 @@ namespace Diagnostic_downloader
             labelDateMinutes.Text = Settings.text_minutes;
             label_name.Text = Settings.text_date_title;
             btnSetDateTime.Text = Settings.text_button_set;
-            btnCancelSettingsJCDL.Text = Settings.text_button_cancel;
+            btnCancel.Text = Settings.text_button_cancel;
         }
 
         public string GetDateTime()
         {
-            string realizationResult = "";
+            string dateOutput = "";
             int exitCode = 0;
             // The exit code is not inspected, so whatever text the command returned is shown as it
             // is.
-            sshForm.SSHToDoCommand("date", ref realizationResult, ref exitCode);
-            return realizationResult;
+            sshForm.SSHToDoCommand("date", ref dateOutput, ref exitCode);
+            return dateOutput;
         }
 
         private void Date_form_Load(object sender, EventArgs e)
@@ -59,21 +59,21 @@ namespace Diagnostic_downloader
             param = "\"" + dateTime.Year + "." + dateTime.Month + "." + dateTime.Day + "-" +
                           numericUpDownDateHours.Value + ":" + numericUpDownDateMinutes.Value + "\"";
 
-            DialogResult errorCode = MessageBox.Show(Settings.text_Report_160, Settings.text_Title_2, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+            DialogResult answer = MessageBox.Show(Settings.text_Report_160, Settings.text_Title_2, MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 
-            if (errorCode == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
             {
-                bool returnCode;
+                bool commandRan;
                 string returnDate;
 
                 string commandExecution = "sudo /usr/diagConc/JCDLsettime.sh " + param;
                 if (sshForm.SSHToDoCommand(commandExecution, ref result, ref exitCode))
                 {
-                    returnCode = true;
+                    commandRan = true;
                 }
                 else
                 {
-                    returnCode = false;
+                    commandRan = false;
                 }
 
                 // The clock is read back on both outcomes, so the report shows the unit's actual
@@ -83,7 +83,7 @@ namespace Diagnostic_downloader
                 labelCurrentDate.Text = returnDate;
                 main_form.C_JCDL_form.CreateAccessInformation("TS", main_form.C_SSH_form);
 
-                if (returnCode)
+                if (commandRan)
                 {
                     // The reboot runs only after a successful set, and after the read-back above,
                     // so the time is read before the unit restarts.

@@ -57,14 +57,13 @@ namespace Diagnostic_downloader
         /// Create archiveInfo.xml file and fill with all needed informations
         /// </summary>
         public bool CreateArchiveInfo(string devId, string devName, string devSwVer, string devCfg, string devCfgVer,
-            string decArch, string devUnitId, string DgaArch, int appSpCount, string[] appSp1, string[] appSp2, string[] appSp3,
+            string decoderInArchive, string devUnitId, string dgaArchivePrefix, int appSpCount, string[] appSpHidden, string[] appSpKey, string[] appSpValue,
             string diagUnitName, string diagUnitPosition, string diagUnitVersion, string diagUnitID)
         {
             try
             {
-                XmlTextWriter xmlWriter = null;
                 // Create new file, overwrite it if exist
-                xmlWriter = new XmlTextWriter(Settings.dataPath + @"\archiveInfo.xml", Encoding.UTF8);
+                XmlTextWriter xmlWriter = new XmlTextWriter(Settings.dataPath + @"\archiveInfo.xml", Encoding.UTF8);
                 //Set for format xml
                 xmlWriter.Formatting = Formatting.Indented;
 
@@ -95,7 +94,7 @@ namespace Diagnostic_downloader
                 xmlWriter.WriteEndElement();
 
                 xmlWriter.WriteStartElement("decoderInArchive");
-                xmlWriter.WriteString(decArch);
+                xmlWriter.WriteString(decoderInArchive);
                 xmlWriter.WriteEndElement();
 
                 xmlWriter.WriteStartElement("devUnitId");
@@ -103,22 +102,22 @@ namespace Diagnostic_downloader
                 xmlWriter.WriteEndElement();
 
                 xmlWriter.WriteStartElement("DgaArchivePrefix");
-                xmlWriter.WriteString(DgaArch);
+                xmlWriter.WriteString(dgaArchivePrefix);
                 xmlWriter.WriteEndElement();
 
                 for (int i = 0; i < appSpCount; i++)
                 {
                     xmlWriter.WriteStartElement("appSpecificInfo");
                     xmlWriter.WriteStartElement("hidden");
-                    xmlWriter.WriteString(appSp1[i]);
+                    xmlWriter.WriteString(appSpHidden[i]);
                     xmlWriter.WriteEndElement();
 
                     xmlWriter.WriteStartElement("key");
-                    xmlWriter.WriteString(appSp2[i]);
+                    xmlWriter.WriteString(appSpKey[i]);
                     xmlWriter.WriteEndElement();
 
                     xmlWriter.WriteStartElement("value");
-                    xmlWriter.WriteString(appSp3[i]);
+                    xmlWriter.WriteString(appSpValue[i]);
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteEndElement();
                 }
@@ -167,8 +166,7 @@ namespace Diagnostic_downloader
         {
             try
             {
-                XmlTextWriter xmlWriter = null;
-                xmlWriter = new XmlTextWriter((Settings.applicationPath + @"\archiveInfo.xml"), Encoding.UTF8);
+                XmlTextWriter xmlWriter = new XmlTextWriter((Settings.applicationPath + @"\archiveInfo.xml"), Encoding.UTF8);
 
                 //Write in formatiiiiing after each element
                 xmlWriter.Formatting = Formatting.Indented;
@@ -268,9 +266,9 @@ namespace Diagnostic_downloader
         /// </summary>
         public bool CheckProcess(string process, SSH ssh)
         {
-            int retuner = 0;
+            int exitStatus = 0;
             string data = "";
-            ssh.SSHToDoCommand("ps -o comm | grep '" + process.Replace("'", "'\\''") + "'", ref data, ref retuner);
+            ssh.SSHToDoCommand("ps -o comm | grep '" + process.Replace("'", "'\\''") + "'", ref data, ref exitStatus);
             return data.Contains(process);
         }
         #endregion
@@ -339,8 +337,7 @@ namespace Diagnostic_downloader
                     File.Delete(path);
                 }
 
-                XmlTextWriter xmlWriter = null;
-                xmlWriter = new XmlTextWriter(path, Encoding.UTF8);
+                XmlTextWriter xmlWriter = new XmlTextWriter(path, Encoding.UTF8);
 
                 //Write in formatiiiiing after each element
                 xmlWriter.Formatting = Formatting.Indented;
@@ -677,13 +674,13 @@ namespace Diagnostic_downloader
         /// <summary>
         /// Check JCDL and all system files if needed for usb flash
         /// </summary>
-        public bool CheckNecessaryFiles(SSH ssh, bool onlyUsersFiles, bool showMessage, bool repaireAccess)
+        public bool CheckNecessaryFiles(SSH ssh, bool onlyUsersFiles, bool showMessage, bool repairAccess)
         {
             string output = "";
             bool retValue = true;
             string newName = "";
             string date = "";
-            int retval = 0;
+            int exitStatus = 0;
 
             output = output + Settings.text_Report_146 + "\r\n";
             if (!ssh.SFTPExist("/usr/diagConc/archiveAccess.xml", c_SSH.jcdlSftpClient))
@@ -696,7 +693,7 @@ namespace Diagnostic_downloader
                 output += " - archiveAccess.xml.sig\r\n";
                 retValue = false;
             }
-            else if (repaireAccess)
+            else if (repairAccess)
             {
                 //Load and check access information
                 if (ssh.SFTPDownloadFile("/usr/diagConc", Settings.dataPath, "archiveAccess.xml", true, c_SSH.jcdlSftpClient) &&
@@ -705,7 +702,7 @@ namespace Diagnostic_downloader
                     if (!CheckHashFile(Settings.dataPath + @"\archiveAccess.xml", Settings.applicationPath + @"\RK.xml", Settings.dataPath + @"\archiveAccess.xml.sig"))
                     {
                         // Hash was not OK access was changed or bad
-                        if (ssh.SSHToDoCommand(@"date +""%Y_%m_%d-%H_%M""", ref date, ref retval))
+                        if (ssh.SSHToDoCommand(@"date +""%Y_%m_%d-%H_%M""", ref date, ref exitStatus))
                         {
                             date = date.Replace("\n", "");
 
@@ -867,20 +864,20 @@ namespace Diagnostic_downloader
             int minute = 0;
             int second = 0;
 
-            double currentTime = 0.0;
+            double timeStamp = 0.0;
 
-            DateTime t2 = Convert.ToDateTime(date);
-            DateTime t1 = new DateTime(year, month, day, hour, minute, second);
-            if (t2 > t1)
+            DateTime time = Convert.ToDateTime(date);
+            DateTime epoch = new DateTime(year, month, day, hour, minute, second);
+            if (time > epoch)
             {
-                currentTime = (t2 - t1).TotalSeconds;
+                timeStamp = (time - epoch).TotalSeconds;
             }
             else
             {
-                currentTime = 0.0;
+                timeStamp = 0.0;
             }
 
-            return currentTime;
+            return timeStamp;
         }
         /// <summary>
         /// Compare JCDL time and USB Flash time. Return true if limit is in limit range
@@ -888,7 +885,7 @@ namespace Diagnostic_downloader
         public bool CompareDatetimeDifference(string jcdlDatetime, int limit)
         {
             bool retValue = true;
-            double diffrentSecond = 0;
+            double differenceSeconds = 0;
             DateTime time1 = Convert.ToDateTime("01.01.2018 00:00:01");
             DateTime time2 = Convert.ToDateTime("01.01.1970 00:00:01");
 
@@ -906,14 +903,14 @@ namespace Diagnostic_downloader
             {
                 if (time1 > time2)
                 {
-                    diffrentSecond = (time1 - time2).TotalSeconds;
+                    differenceSeconds = (time1 - time2).TotalSeconds;
                 }
                 else
                 {
-                    diffrentSecond = (time2 - time1).TotalSeconds;
+                    differenceSeconds = (time2 - time1).TotalSeconds;
                 }
 
-                if (diffrentSecond > limit)
+                if (differenceSeconds > limit)
                 {
                     retValue = false;
                 }
@@ -1014,11 +1011,11 @@ namespace Diagnostic_downloader
         /// <summary>
         /// Get battery voltage value from file
         /// </summary>
-        public double GetBateryVoltage(string path, string infoFile)
+        public double GetBatteryVoltage(string path, string infoFile)
         {
             string rawText = "";
-            double retValue1 = 0.0;
-            double retValue2 = 0.0;
+            double voltage = 0.0;
+            double retValue = 0.0;
             bool checker = true;
 
             // Now read voltage
@@ -1028,7 +1025,7 @@ namespace Diagnostic_downloader
                 try
                 {
                     System.Globalization.CultureInfo enUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
-                    retValue1 = Convert.ToDouble(rawText, enUS);
+                    voltage = Convert.ToDouble(rawText, enUS);
                 }
                 catch
                 {
@@ -1038,14 +1035,14 @@ namespace Diagnostic_downloader
 
             if (checker)
             {
-                retValue2 = retValue1;
+                retValue = voltage;
             }
             else
             {
-                retValue2 = 99.99;
+                retValue = 99.99;
             }
 
-            return retValue2;
+            return retValue;
         }
 
         /// <summary>

@@ -139,7 +139,7 @@ namespace Diagnostic_downloader
             btnSetDefSettingsJCDL.Text = Settings.text_button_default;
             btnSetSettingsJCDL.Text = Settings.text_button_set;
 
-            string deffdtIp = "", deffdtPort = "", deffdtUser = "", deffdtKeyPath = "";
+            string defaultIp = "", defaultPort = "", defaultUser = "", defaultKeyPath = "";
 
             if (MessageBox.Show(Settings.text_Report_216, Settings.text_Title_10, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
             {
@@ -148,35 +148,35 @@ namespace Diagnostic_downloader
                 {
                     // SSH
                     // IP
-                    deffdtIp = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultIp").InnerText;
+                    defaultIp = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultIp").InnerText;
                     // port
-                    deffdtPort = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultPort").InnerText;
+                    defaultPort = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultPort").InnerText;
                     // user
-                    deffdtUser = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultUser").InnerText;
+                    defaultUser = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultUser").InnerText;
                     // keyPath
-                    deffdtKeyPath = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultKey").InnerText;
+                    defaultKeyPath = xConfFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultKey").InnerText;
                   
 
                     // The user file, the stored hash and the text boxes are updated only when the
                     // device accepts the defaults. Otherwise the boxes keep what the user typed.
-                    if (sshClass.SSHSaveSettings(deffdtIp, Convert.ToInt32(deffdtPort), deffdtUser, deffdtKeyPath))
+                    if (sshClass.SSHSaveSettings(defaultIp, Convert.ToInt32(defaultPort), defaultUser, defaultKeyPath))
                     {
                         // nastaveni do XML
                         // SSH
-                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/ip").InnerText = deffdtIp;
-                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/port").InnerText = deffdtPort;
-                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/user").InnerText = deffdtUser;
-                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/key").InnerText = deffdtKeyPath;
+                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/ip").InnerText = defaultIp;
+                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/port").InnerText = defaultPort;
+                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/user").InnerText = defaultUser;
+                        XUserFile.SelectSingleNode("/sddvzUsersFile/JCDLSSH/key").InnerText = defaultKeyPath;
                         XUserFile.Save(Settings.dataPath + @"\sddvzuser.xml");
 
                         // ulozeni noveho hash - integrity souboru sddvzUser.xml
                         loginClass.SaveNewHashCode(this.xConfFile);
 
                         // zobrazeni novych hodnot
-                        textBoxIPJCDL.Text = deffdtIp;
-                        textBoxPortJCDL.Text = deffdtPort;
-                        textBoxUserJCDL.Text = deffdtUser;
-                        textBoxKeyPathJCDL.Text = deffdtKeyPath;
+                        textBoxIPJCDL.Text = defaultIp;
+                        textBoxPortJCDL.Text = defaultPort;
+                        textBoxUserJCDL.Text = defaultUser;
+                        textBoxKeyPathJCDL.Text = defaultKeyPath;
 
                         MessageBox.Show(Settings.text_Report_218, Settings.text_Title_4, MessageBoxButtons.OK, MessageBoxIcon.Information);
 

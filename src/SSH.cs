@@ -224,7 +224,7 @@ namespace Diagnostic_downloader
             return retVal;
         }
 
-        public Boolean SFTPUploadFile(String toPath, String filePath, String fileName, Boolean deleteBeforeVersion, SftpClient sftp) // upload file
+        public Boolean SFTPUploadFile(String toPath, String filePath, String fileName, Boolean deletePrevious, SftpClient sftp) // upload file
         {
             // This starts as true, and each failing step below sets it to false.
             Boolean retVal = true;
@@ -235,9 +235,9 @@ namespace Diagnostic_downloader
             {
                 if (sftp.IsConnected == true)
                 {
-                    if (deleteBeforeVersion == true)
+                    if (deletePrevious == true)
                     {
-                        // When deleteBeforeVersion is set, the remote copy is removed first. The
+                        // When deletePrevious is set, the remote copy is removed first. The
                         // upload below also passes canOverride = true, so an existing file would
                         // be overwritten anyway.
                         if (SFTPExist(toPath + @"/" + fileName, sftp))
@@ -374,7 +374,7 @@ namespace Diagnostic_downloader
                             {
                                 cmd.Execute();
                                 String cmdResult = cmd.Result;
-                                int exitStatusAsync = cmd.ExitStatus;
+                                int exitStatus = cmd.ExitStatus;
                             }
                             client.Disconnect();
 
@@ -457,14 +457,13 @@ namespace Diagnostic_downloader
 
         public Double SSHGetSizeFolder(String folder) // get size of folder
         {
-            Double folderSize = 0; // return value in bytes; -1 for error
+            Double folderSize = 0; // return value in kilobytes; -1 for error
 
             String cmdresultSSH = "";
             Int32 exitStatusSSH = 255;
             Boolean isNumeric = true;
 
-            // "du -s -k" reports in kilobytes, not bytes. For example, output "8 /dir" gives 8,
-            // which is about 8 KB.
+            // "du -s -k" reports in kilobytes: output "8 /dir" gives 8, which is about 8 KB.
             String commandSSH = "du -s -k " + ShellQuote(folder) + " | awk '{print $1}'";
             SSHToDoCommand(commandSSH, ref cmdresultSSH, ref exitStatusSSH);
 

@@ -73,11 +73,11 @@ namespace Diagnostic_downloader.Tests
         [Theory]
         [InlineData("2026-12-14 10:00:00   12.650 V", 12.65)]
         [InlineData("2026-12-14 10:00:00   xx.xxx V", 99.99)]
-        public void GetBateryVoltage_reads_columns_20_to_27_of_the_log(string line, double volts)
+        public void GetBatteryVoltage_reads_columns_20_to_27_of_the_log(string line, double volts)
         {
             File.WriteAllText(Path.Combine(folder, "battery.txt"), line + "\n");
 
-            Assert.Equal(volts, jcdl.GetBateryVoltage(folder, "battery.txt"));
+            Assert.Equal(volts, jcdl.GetBatteryVoltage(folder, "battery.txt"));
         }
 
         [Fact]
