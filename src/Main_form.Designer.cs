@@ -105,7 +105,7 @@ namespace Diagnostic_downloader
             this.label_dot3 = new System.Windows.Forms.Label();
             this.label_memory_rewroted_capacity_percent = new System.Windows.Forms.Label();
             this.label_percent3 = new System.Windows.Forms.Label();
-            this.c = new System.Windows.Forms.Label();
+            this.label_rewritten_place = new System.Windows.Forms.Label();
             this.btnConnectJCDL = new System.Windows.Forms.Button();
             this.btnDownloadDiagnosticlJCDL = new System.Windows.Forms.Button();
             this.labelJCDLDeviceInf = new System.Windows.Forms.Label();
@@ -752,7 +752,7 @@ namespace Diagnostic_downloader
             this.panel_control_parsing.Controls.Add(this.label_dot3);
             this.panel_control_parsing.Controls.Add(this.label_memory_rewroted_capacity_percent);
             this.panel_control_parsing.Controls.Add(this.label_percent3);
-            this.panel_control_parsing.Controls.Add(this.c);
+            this.panel_control_parsing.Controls.Add(this.label_rewritten_place);
             this.panel_control_parsing.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel_control_parsing.Name = "panel_control_parsing";
             // 
@@ -870,12 +870,12 @@ namespace Diagnostic_downloader
             this.label_percent3.Text = "%";
             this.label_percent3.Name = "label_percent3";
             // 
-            // c
+            // label_rewritten_place
             // 
-            this.c.AutoSize = true;
-            this.c.Location = new System.Drawing.Point(80, 156);
-            this.c.Text = "přepsáno";
-            this.c.Name = "c";
+            this.label_rewritten_place.AutoSize = true;
+            this.label_rewritten_place.Location = new System.Drawing.Point(80, 156);
+            this.label_rewritten_place.Text = "přepsáno";
+            this.label_rewritten_place.Name = "label_rewritten_place";
             // 
             // btnConnectJCDL
             // 

@@ -387,7 +387,7 @@ namespace Diagnostic_downloader
         /// <returns>TRUE v pripade ze je vse v poradku, FALSE v ostatnich pripadech</returns>
         public bool AutomaticRecognitionIdentification()
         {
-            string StringTOCompare = "";
+            string stringToCompare = "";
 
             // Without an automatic fill there is no snapshot, so the result is always false.
             if (Automatic_fill)
@@ -396,13 +396,13 @@ namespace Diagnostic_downloader
                 // break the match.
                 if (radioButton_A.Checked)
                 {
-                    StringTOCompare = textBox_UIC_part1.Text + textBox_UIC_part2.Text + textBox_UIC_part3.Text + textBox_UIC_part4.Text + textBox_UIC_part5.Text
+                    stringToCompare = textBox_UIC_part1.Text + textBox_UIC_part2.Text + textBox_UIC_part3.Text + textBox_UIC_part4.Text + textBox_UIC_part5.Text
                                                             + textBox_UIC_part6.Text + textBox_UIC_part7.Text + textBox_UIC_part8.Text + textBox_product_number_p1.Text + textBox_product_number_p2.Text
                                                             + textBox_configuration.Text + textBox_sw.Text + listBox_JDLG_app.SelectedItem.ToString() + "DIL_A";
                 }
                 else
                 {
-                    StringTOCompare = textBox_UIC_part1.Text + textBox_UIC_part2.Text + textBox_UIC_part3.Text + textBox_UIC_part4.Text + textBox_UIC_part5.Text
+                    stringToCompare = textBox_UIC_part1.Text + textBox_UIC_part2.Text + textBox_UIC_part3.Text + textBox_UIC_part4.Text + textBox_UIC_part5.Text
                                                             + textBox_UIC_part6.Text + textBox_UIC_part7.Text + textBox_UIC_part8.Text + textBox_product_number_p1.Text + textBox_product_number_p2.Text
                                                             + textBox_configuration.Text + textBox_sw.Text + listBox_JDLG_app.SelectedItem.ToString() + "DIL_B";
                 }
@@ -410,7 +410,7 @@ namespace Diagnostic_downloader
                 // CompareString is called with false here, as when the unit letter was read. The
                 // result is true only if the user left every field and the application unchanged
                 // since the fill.
-                if (Misc.CompareString(Compare_identification_string, StringTOCompare, false) == true)
+                if (Misc.CompareString(Compare_identification_string, stringToCompare, false) == true)
                 {
                     return true;
                 }
@@ -666,7 +666,7 @@ namespace Diagnostic_downloader
         public bool LoadLanguages(XmlDocument confXmlFile)
         {
             bool returnState = true; //inicializace
-            bool state = false;//inicialiazce
+            bool languageFound = false;//inicialiazce
             //#2 # Zjisteni dostupnych jazyku
             Available_czech = false;
             Available_english = false;
@@ -685,42 +685,42 @@ namespace Diagnostic_downloader
                     if (nodeNames[loop]["name"].InnerText == "czech")
                     {
                         Available_czech = true;
-                        state = true;
+                        languageFound = true;
                     }
                     if (nodeNames[loop]["name"].InnerText == "english")
                     {
                         Available_english = true;
-                        state = true;
+                        languageFound = true;
                     }
                     if (nodeNames[loop]["name"].InnerText == "polish")
                     {
                         Available_polish = true;
-                        state = true;
+                        languageFound = true;
                     }
                     if (nodeNames[loop]["name"].InnerText == "german")
                     {
                         Available_german = true;
-                        state = true;
+                        languageFound = true;
                     }
                     if (nodeNames[loop]["name"].InnerText == "hungarian")
                     {
                         Available_hungarian = true;
-                        state = true;
+                        languageFound = true;
                     }
                 }
             }
             catch
             {
                 returnState = false; //osetreni nemoznosti cteni jazyku
-                state = false;
+                languageFound = false;
                 //hlaska
                 StackTrace stackTrace = new StackTrace(new StackFrame(true));
                 BugList.AddBugToFile(Settings.dataPath + "\\bug_list.xml", stackTrace, true, true, "Error in load language settings");
                 MessageBox.Show(Settings.text_Report_150, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // state is true only if at least one known language was found. Without one, neither
-            // the language menu nor the resources are updated.
-            if (state)
+            // languageFound is true only if at least one known language was found. Without one,
+            // neither the language menu nor the resources are updated.
+            if (languageFound)
             {
 
                 UpdateAvailableLanguage();
@@ -784,7 +784,7 @@ namespace Diagnostic_downloader
                 count = nodeNames.Count;
                 foreach (XmlNode myNode in nodeNames)
                 {
-                    listBox_JDLG_device.Items.Add((string)myNode["name"].InnerText);
+                    listBox_JDLG_device.Items.Add(myNode["name"].InnerText);
                 }
                 if (count > 0)
                 {
@@ -818,7 +818,7 @@ namespace Diagnostic_downloader
         public bool FillListBoxJdlgApp(XmlDocument confXmlFile, string deviceName)
         {
             bool returnState = true; //inicializace promene
-            bool state = false;
+            bool deviceFound = false;
             //vycisteni vsech informaci v listboxu s vybranym zarizeni
             listBox_JDLG_app.Items.Clear();
             try
@@ -837,23 +837,21 @@ namespace Diagnostic_downloader
                         // break below stops at the first match, so later duplicates are ignored.
                         if (deviceItem[i2].Name == "name" && string.Compare(deviceItem[i2].InnerText, deviceName, false) == 0)
                         {
-                            state = true;
+                            deviceFound = true;
                         }
                     }
 
-                    if (state == true)
+                    if (deviceFound == true)
                     {
-                        state = false;
-
-                        XmlNodeList deivceItemList = devices[i1].ChildNodes;
+                        deviceFound = false;
 
                         //nahrani hledanych parametru z konkretniho xml souboru a prvku deviceName
-                        for (int i3 = 0; i3 < deivceItemList.Count; i3++)
+                        for (int i3 = 0; i3 < deviceItem.Count; i3++)
                         {
-                            if (deivceItemList[i3].Name == "applications")
+                            if (deviceItem[i3].Name == "applications")
                             {
 
-                                XmlNodeList appItemList = deivceItemList[i3].ChildNodes;
+                                XmlNodeList appItemList = deviceItem[i3].ChildNodes;
 
                                 for (int i4 = 0; i4 < appItemList.Count; i4++)
                                 {
@@ -863,7 +861,7 @@ namespace Diagnostic_downloader
                                     {
                                         if (appItem[i5].Name == "name")
                                         {
-                                            listBox_JDLG_app.Items.Add((string)appItem[i5].InnerText);
+                                            listBox_JDLG_app.Items.Add(appItem[i5].InnerText);
                                         }
 
                                         //naplneni boxu pouze pri prvnim vstupu do loopu
@@ -924,8 +922,8 @@ namespace Diagnostic_downloader
         /// <param name="appName">Jmeno aplikace pro ktere maji byt informace vybrany</param>
         public void SelectJDLGAppInfo(XmlDocument confXmlFile, string deviceName, string appName)
         {
-            bool state = false;
-            bool state2 = false;
+            bool deviceFound = false;
+            bool appFound = false;
 
 
             try
@@ -944,23 +942,21 @@ namespace Diagnostic_downloader
                         // FillListBoxJdlgApp.
                         if (deviceItem[i2].Name == "name" && string.Compare(deviceItem[i2].InnerText, deviceName, false) == 0)
                         {
-                            state = true;
+                            deviceFound = true;
                         }
                     }
 
-                    if (state == true)
+                    if (deviceFound == true)
                     {
-                        state = false;
-
-                        XmlNodeList deivceItemList = devices[i1].ChildNodes;
+                        deviceFound = false;
 
                         //nahrani hledanych parametru z konkretniho xml souboru a prvku deviceName
-                        for (int i3 = 0; i3 < deivceItemList.Count; i3++)
+                        for (int i3 = 0; i3 < deviceItem.Count; i3++)
                         {
-                            if (deivceItemList[i3].Name == "applications")
+                            if (deviceItem[i3].Name == "applications")
                             {
 
-                                XmlNodeList appItemList = deivceItemList[i3].ChildNodes;
+                                XmlNodeList appItemList = deviceItem[i3].ChildNodes;
 
                                 for (int i4 = 0; i4 < appItemList.Count; i4++)
                                 {
@@ -970,28 +966,27 @@ namespace Diagnostic_downloader
                                     {
                                         if (appItem[i5].Name == "name" && string.Compare(appItem[i5].InnerText, appName, false) == 0)
                                         {
-                                            state2 = true;
+                                            appFound = true;
                                         }
                                     }
 
                                     // When the matching application is found, its product number
                                     // part and SW versions replace the current ones. The break
                                     // keeps the first match.
-                                    if (state2 == true)
+                                    if (appFound == true)
                                     {
-                                        state2 = false;
+                                        appFound = false;
 
-                                        XmlNodeList appitemList = appItemList[i4].ChildNodes;
-                                        for (int i6 = 0; i6 < appitemList.Count; i6++)
+                                        for (int i6 = 0; i6 < appItem.Count; i6++)
                                         {
-                                            if (appitemList[i6].Name == "productNumber")
+                                            if (appItem[i6].Name == "productNumber")
                                             {
-                                                textBox_product_number_aut_part.Text = appitemList[i6].InnerText;
+                                                textBox_product_number_aut_part.Text = appItem[i6].InnerText;
                                             }
-                                            if (appitemList[i6].Name == "swVersions")
+                                            if (appItem[i6].Name == "swVersions")
                                             {
 
-                                                XmlNodeList deviceSwItemList = appitemList[i6].ChildNodes;
+                                                XmlNodeList deviceSwItemList = appItem[i6].ChildNodes;
                                                 C_Diagnostic_downloader_form.jdlgSwVersionsCount = deviceSwItemList.Count;
                                                 //vymazani bufferu
                                                 Array.Clear(C_Diagnostic_downloader_form.jdlgSwVersions, 0, C_Diagnostic_downloader_form.jdlgSwVersions.Length);
@@ -1086,11 +1081,11 @@ namespace Diagnostic_downloader
         public void CheckAllProcess()
         {
             //kontrola procesu - pouze informativni hodnota
-            stateProcess1 = C_JCDL_form.CheckProcess("DiagConc", C_SSH_form);			//hodnota ze zda je process nalezen
+            diagConcRunning = C_JCDL_form.CheckProcess("DiagConc", C_SSH_form);			//hodnota ze zda je process nalezen
             // The results are only stored for display. Nothing here stops or starts a process.
-            stateProcess2 = C_JCDL_form.CheckProcess("refresher.sh", C_SSH_form);			//hodnota ze zda je process nalezen
-            stateProcess3 = C_JCDL_form.CheckProcess("flashDownloader", C_SSH_form);			//hodnota ze zda je process nalezen
-            stateProcess4 = C_JCDL_form.CheckProcess("archivePrepare", C_SSH_form);			//hodnota ze zda je process nalezen
+            refresherRunning = C_JCDL_form.CheckProcess("refresher.sh", C_SSH_form);			//hodnota ze zda je process nalezen
+            flashDownloaderRunning = C_JCDL_form.CheckProcess("flashDownloader", C_SSH_form);			//hodnota ze zda je process nalezen
+            archivePrepareRunning = C_JCDL_form.CheckProcess("archivePrepare", C_SSH_form);			//hodnota ze zda je process nalezen
         }     
     #endregion
     }

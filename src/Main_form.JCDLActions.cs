@@ -27,7 +27,7 @@ namespace Diagnostic_downloader
             /* In case lose connenction jcdl connection during downloading */
             if (!C_SSH_form.jcdlSftpClient.IsConnected)
             {
-                DisEnabletJCDLTimer(false);
+                DisEnableJCDLTimer(false);
                 StopCursor();
                 SetJCDLComponentsAction(true, (int)TextStatusMessage.menu);
                 SetJCDLComponentsAction(false, (int)TextStatusMessage.jcdlConnect);
@@ -357,11 +357,11 @@ namespace Diagnostic_downloader
                         /* For progress bar by Archive size */
                         if (File.Exists(C_SSH_form.FullLocalPath))
                         {
-                            FileInfo fi2 = new FileInfo(C_SSH_form.FullLocalPath);
+                            FileInfo archiveFileInfo = new FileInfo(C_SSH_form.FullLocalPath);
                             // Local file size in KB divided by 22846 gives the progress added on
                             // top of 50, capped at 47 so the bar stays below the 98 set in
                             // AddInfToAcces.
-                            double tempDataSize = (fi2.Length) / 1000;
+                            double tempDataSize = (archiveFileInfo.Length) / 1000;
                             int tempDataSizeInt = 0;
                             // Example: a 1142300 KB file gives 50, which is capped to 47 and shows
                             // 97.
@@ -418,7 +418,7 @@ namespace Diagnostic_downloader
                         if (waitingIndexJCDLDownloading > 12)
                         {
                             waitingIndexJCDLDownloading = 0;
-                            DisEnabletJCDLTimer(false);
+                            DisEnableJCDLTimer(false);
                             StopCursor();
                             C_JCDL_form.currDownloadingState = JCDLDownloading.NoneAction;
                             WriteToStatusLine((int)StatusLine2.text, Settings.text_status_action);
@@ -444,7 +444,7 @@ namespace Diagnostic_downloader
                         if (!this.timerSSHConnection.Enabled)
                             DisEnableUpdateTimerSFTP(true, 300);
 
-                        DisEnabletJCDLTimer(false);
+                        DisEnableJCDLTimer(false);
                         StopCursor();
 
                         switch (C_JCDL_form.currJCDLAction)
@@ -559,7 +559,7 @@ namespace Diagnostic_downloader
                     // branches on it.
                     C_JCDL_form.currJCDLAction = JCDLAction.DeleteArchive;
 
-                    DisEnabletJCDLTimer(true);
+                    DisEnableJCDLTimer(true);
                 }
                 else
                 {
@@ -612,7 +612,7 @@ namespace Diagnostic_downloader
         /// </summary>
         private void CreateAccessArchive(object sender, EventArgs e)
         {
-            bool doing = false;
+            bool createAccess = false;
             SetJCDLComponentsAction(false, (int)TextStatusMessage.buttonJCDLErase);
 
             if (C_SSH_form.SFTPExist("/usr/diagConc/archiveAccess.xml", C_SSH_form.jcdlSftpClient))
@@ -621,12 +621,12 @@ namespace Diagnostic_downloader
                 if (dialogResult == DialogResult.Yes)
                 {
                     // The signature is deleted only after the XML is deleted successfully; a
-                    // failure at either step leaves doing false and no new file is created.
+                    // failure at either step leaves createAccess false and no new file is created.
                     if (C_SSH_form.SFTPDeleteFile("/usr/diagConc/archiveAccess.xml", C_SSH_form.jcdlSftpClient))
                     {
                         if (C_SSH_form.SFTPDeleteFile("/usr/diagConc/archiveAccess.xml.sig", C_SSH_form.jcdlSftpClient))
                         {
-                            doing = true;
+                            createAccess = true;
                         }
                         else
                         {
@@ -641,10 +641,10 @@ namespace Diagnostic_downloader
             }
             else
             {
-                doing = true;
+                createAccess = true;
             }
 
-            if (doing)
+            if (createAccess)
             {
                 BeginCursor(Settings.text_Report_163);
                 /* Create accessArchive.xml */
@@ -749,7 +749,7 @@ namespace Diagnostic_downloader
                 C_JCDL_form.currJCDLAction = JCDLAction.DownloadArchive;
                 C_JCDL_form.currDownloadingState = JCDLDownloading.KillRefresher;
                 BeginCursor(Settings.text_Report_116);
-                DisEnabletJCDLTimer(true);
+                DisEnableJCDLTimer(true);
             }
         }
         #endregion

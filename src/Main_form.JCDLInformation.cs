@@ -249,9 +249,9 @@ namespace Diagnostic_downloader
 		
 		#region Private calls for internal use
 		
-		private void SetJCDLInformation(XmlDocument loadedSSHXmlFile)
+		private void SetJCDLInformation(XmlDocument archiveInfoXml)
 		{
-			int devPos = 0; // Pozice v textovych informacich
+			int dashPos = 0; // Pozice v textovych informacich
 			int devListnum = 0; // Pocet polozek
 			ClearJCDLInformation();
 			try
@@ -262,48 +262,48 @@ namespace Diagnostic_downloader
 				
 				#region Informace o zarizeni
 				// DEVICE NAME
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devName");	// Najde informace o jmene zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devName");	// Najde informace o jmene zarizeni v nactenem souboru
 				tB_JCDL_Info.Text += Settings.text_info_text1 + " " + nodeInfo.InnerText + "\r\n";	// Zobrazi informace o jmene zarizeni v textovem poli
 				Device.dName = nodeInfo.InnerText;	// Nakopiruje jmeno zarizeni do tridy - nova globalni struktura
 				
 				// DEVICE SW
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devSwVersion");	// Najde informace o sw zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devSwVersion");	// Najde informace o sw zarizeni v nactenem souboru
 				tB_JCDL_Info.Text += Settings.text_info_text2 + " " + nodeInfo.InnerText + "\r\n";	// Zobrazi informace o sw zarizeni v textovem poli
 				Device.dSwVersion = nodeInfo.InnerText;	// Nakopiruje sw verzi zarizeni do tridy - nova globalni struktura
 				
 				// DEVICE ID
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devId");	// Najde informace o id zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devId");	// Najde informace o id zarizeni v nactenem souboru
 				Device.dId = nodeInfo.InnerText; 	// Nakopiruje id zarizeni do tridy - nova globalni struktura
 				
 				// DEVICE INTERLOCKING ID. Doplneno 26.11.2014.
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devUnitId");	// Najde informace o id zarizeni v nactenem souboru
-				string testText = nodeInfo.InnerText;
-				tB_JCDL_Info.Text += Settings.text_info_text4 + " " + testText + "\r\n";
-				Device.dUnitId = testText;
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devUnitId");	// Najde informace o id zarizeni v nactenem souboru
+				string unitId = nodeInfo.InnerText;
+				tB_JCDL_Info.Text += Settings.text_info_text4 + " " + unitId + "\r\n";
+				Device.dUnitId = unitId;
 				
-				// The unit ID is split from the right on '-'. For "AB-12-3" this gives test1 = "3"
-				// and leaves "AB-12", then test2 = "12" and leaves "AB". If there is no '-',
-				// LastIndexOf returns -1 and Remove(-1, …) throws, so the catch below clears the
-				// display.
-				devPos = testText.LastIndexOf("-");
-				string test1 = testText.Substring(devPos+1, testText.Length - (devPos+1));
-				testText = testText.Remove(devPos, testText.Length-devPos);
+				// The unit ID is split from the right on '-'. For "AB-12-3" this gives
+				// unitIdLastPart = "3" and leaves "AB-12", then unitIdMiddlePart = "12" and leaves
+				// "AB". If there is no '-', LastIndexOf returns -1 and Remove(-1, …) throws, so the
+				// catch below clears the display.
+				dashPos = unitId.LastIndexOf("-");
+				string unitIdLastPart = unitId.Substring(dashPos+1, unitId.Length - (dashPos+1));
+				unitId = unitId.Remove(dashPos, unitId.Length-dashPos);
 				
-				devPos = testText.LastIndexOf("-");
-				string test2 = testText.Substring(devPos+1, testText.Length - (devPos+1));
-				testText = testText.Remove(devPos, testText.Length-devPos);
+				dashPos = unitId.LastIndexOf("-");
+				string unitIdMiddlePart = unitId.Substring(dashPos+1, unitId.Length - (dashPos+1));
+				unitId = unitId.Remove(dashPos, unitId.Length-dashPos);
 				
 				// DEVICE'S CONFIGURATION
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devCfg");	// Najde informace o jmene konfigurace zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devCfg");	// Najde informace o jmene konfigurace zarizeni v nactenem souboru
 				tB_JCDL_Info.Text += Settings.text_info_text3 + " " + nodeInfo.InnerText + "\r\n\r\n";	// Zobrazi informace o jmene konfigurace zarizeni v textovem poli
 				Device.dCfg = nodeInfo.InnerText;	// Nakopiruje konfiguraci zarizeni do tridy - nova globalni struktura
 				
 				// DEVICE'S CONFIGURATION VERSION
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo/devCfgVersion");	// Najde informace o verzi konfigurace zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo/devCfgVersion");	// Najde informace o verzi konfigurace zarizeni v nactenem souboru
 				Device.dCfgVersion = nodeInfo.InnerText;	// Nakopiruje verzi konfigurace zarizeni do tridy - nova globalni struktura
 				
 				// APP SPECIFIC INFORMATION
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/devInfo");	// Najde node DevInfo, jehoz podnodes obsahuji AppSpecInfo
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/devInfo");	// Najde node DevInfo, jehoz podnodes obsahuji AppSpecInfo
 				nl = nodeInfo.ChildNodes;
 				tB_JCDL_Info.Text += Settings.text_info_text5 + "\r\n";	 // Vypise
 				// Only direct children of devInfo named appSpecificInfo are read. Each key starts
@@ -312,17 +312,17 @@ namespace Diagnostic_downloader
 				// order.
 				for(int i=0; i<nl.Count; i++)	// Pro vsechny videne podnodes AppSpec Info
 				{
-					if(nl[i].Name.ToString() == "appSpecificInfo")	// Jestlize je nektery z vice childu appSpecificInfo
+					if(nl[i].Name == "appSpecificInfo")	// Jestlize je nektery z vice childu appSpecificInfo
 					{
 						appnl = nl[i].ChildNodes;	// Vyhleda jejich childy
 						for(int k=0; k<appnl.Count; k++)	// Pro vsechny childy
 						{
-							if(appnl[k].Name.ToString() == "key")	// Jestlize je node s nazvem key
+							if(appnl[k].Name == "key")	// Jestlize je node s nazvem key
 							{
 								devListnum++;	// Zvysi cislo v seznamu
 								tB_JCDL_Info.Text += (devListnum + ": " + Settings.text_info_text8 + " " + appnl[k].InnerText + "  ");	// Vypise jeho obsah
 							}
-							else if(appnl[k].Name.ToString() == "value")	// Jestlize je node s nazvem value
+							else if(appnl[k].Name == "value")	// Jestlize je node s nazvem value
 							{
 								tB_JCDL_Info.Text += (Settings.text_info_text9 + " " + appnl[k].InnerText + "\r\n"); // Vypise jeho obsah
 							}
@@ -334,11 +334,11 @@ namespace Diagnostic_downloader
 				
 				#region Informace o DIL
 				// SET DIAGUNIT NAME
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/dilInfo/diagUnitName");	// Najde informace o jmene diagunitu zarizeni v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/dilInfo/diagUnitName");	// Najde informace o jmene diagunitu zarizeni v nactenem souboru
 				tB_JCDL_Info.Text += Settings.text_info_text6 + " " + nodeInfo.InnerText + "\r\n";	// Vypise jeho obsah
 				
 				// DIL POSITION
-				nodeInfo = loadedSSHXmlFile.SelectSingleNode("/archiveInfo/dilInfo/diagUnitPosition");	// Najde informace o poizici DIL v nactenem souboru
+				nodeInfo = archiveInfoXml.SelectSingleNode("/archiveInfo/dilInfo/diagUnitPosition");	// Najde informace o poizici DIL v nactenem souboru
 				// Only the three listed positions produce a line; any other value adds nothing to
 				// the display.
 				switch(nodeInfo.InnerText)

@@ -660,7 +660,7 @@ namespace Diagnostic_downloader
         /// This method will the ENABLE/DISABLE timer
         /// </summary>
         /// <param name="timer_request">Enable value</param>
-        public void DisEnabletJCDLTimer(bool timer_request)
+        public void DisEnableJCDLTimer(bool timer_request)
         {
             if (timer_request == true)
             {
@@ -934,7 +934,7 @@ namespace Diagnostic_downloader
         /// </summary>
         public void ShowsOnlyDILDisk()
         {
-            System.Int32 DiskFouned = 0;
+            System.Int32 foundDisks = 0;
 
             // While ListBlocked is set, the list is emptied and the actions are locked, so no disk
             // can be picked during that time.
@@ -963,8 +963,8 @@ namespace Diagnostic_downloader
                     if ((C_Diagnostic_downloader_form.diskName[i] != "") && (C_Diagnostic_downloader_form.diskFoundedArchive[i] == true) && (C_Diagnostic_downloader_form.diskProtection[i] == false))
                     {
                         this.listBox_all_disk.Items.Add(C_Diagnostic_downloader_form.AZDDiskDescription[i]);
-                        C_Diagnostic_downloader_form.listboxDeviceIndex[DiskFouned] = i;
-                        DiskFouned++;
+                        C_Diagnostic_downloader_form.listboxDeviceIndex[foundDisks] = i;
+                        foundDisks++;
                     }
                 }
 

@@ -352,15 +352,15 @@ namespace Diagnostic_downloader
         }
 
         /// <summary>
-        /// Two dialogs run in turn, first for the XML and then for the .bin. wbStringCodeFilePath
-        /// holds the chosen XML path and wbStringConfFilePath its folder, which becomes the start
+        /// Two dialogs run in turn, first for the XML and then for the .bin. confFilePath
+        /// holds the chosen XML path and confFolderPath its folder, which becomes the start
         /// folder of the second dialog. Cancelling either dialog shows message 228, and a missing
         /// file shows 227.
         /// </summary>
         private void UpdateConfigurationFileFromDirectory(object sender, EventArgs e)
         {
-            String wbStringConfFilePath = "";
-            String wbStringCodeFilePath = "";
+            String confFolderPath = "";
+            String confFilePath = "";
             this.openJCDLFileDialog.InitialDirectory = "C:\\";
             this.openJCDLFileDialog.Filter = "xml files (*.xml)|*.xml|All Files (*.*)|*.*";
             this.openJCDLFileDialog.FilterIndex = 1;
@@ -369,10 +369,10 @@ namespace Diagnostic_downloader
             {
                 if (File.Exists(openJCDLFileDialog.FileName) == true)
                 {
-                    wbStringConfFilePath = Path.GetDirectoryName(openJCDLFileDialog.FileName);
-                    wbStringCodeFilePath = openJCDLFileDialog.FileName;
+                    confFolderPath = Path.GetDirectoryName(openJCDLFileDialog.FileName);
+                    confFilePath = openJCDLFileDialog.FileName;
                     MessageBox.Show(Settings.text_Report_183, Settings.text_Title_4, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    this.openJCDLFileDialog.InitialDirectory = wbStringConfFilePath;
+                    this.openJCDLFileDialog.InitialDirectory = confFolderPath;
                     this.openJCDLFileDialog.Filter = "binary files (*.bin)|*.bin|All Files (*.*)|*.*";
                     this.openJCDLFileDialog.FilterIndex = 1;
                     if (openJCDLFileDialog.ShowDialog() == DialogResult.OK)
@@ -383,7 +383,7 @@ namespace Diagnostic_downloader
                             // File.Delete does not throw for a missing file, and Copy overwrites
                             // anyway.
                             File.Delete(Settings.dataPath + "\\sddvzconf.xml");
-                            File.Copy(wbStringCodeFilePath, Settings.dataPath + "\\sddvzconf.xml", true);
+                            File.Copy(confFilePath, Settings.dataPath + "\\sddvzconf.xml", true);
                             File.Delete(Settings.dataPath + "\\sddvzconfcode.bin");
                             File.Copy(openJCDLFileDialog.FileName, Settings.dataPath + "\\sddvzconfcode.bin", true);
                             // This uses the same load-plus-hash rule and the same restore from

@@ -24,10 +24,10 @@ namespace Diagnostic_downloader
         private int waitingIndexJCDLDownloading;
         private bool skipDownloadJCDL;
         private bool automatic_fill;
-        private volatile bool stateProcess1;
-        private volatile bool stateProcess2;
-        private volatile bool stateProcess3;
-        private volatile bool stateProcess4;
+        private volatile bool diagConcRunning;
+        private volatile bool refresherRunning;
+        private volatile bool flashDownloaderRunning;
+        private volatile bool archivePrepareRunning;
         private bool availableEnglish;
         private bool availableCzech;
         private bool availablePolish;
@@ -85,7 +85,7 @@ namespace Diagnostic_downloader
         public Panel panel_progress_part1;
         public Label label_memory_used_capacity_percent;
         public Button button_parse;
-        private Label c;
+        private Label label_rewritten_place;
         private Label label_empty_place;
         public Label label_memory_rewroted_capacity_percent;
         public Label label_memory_empty_capacity_percent;
@@ -350,9 +350,9 @@ namespace Diagnostic_downloader
         /// Za normálních okolností by pro každého uživatele název adresáře profilu měl být: 
         /// C:\Users\%uživatelské_jmeno%\AppData\Roaming\CALDANIA_Praha\SDDVZ_data\
         /// </remarks>
-        /// <param name="deleteFile">Příznak přepsání souborů výchozími soubory aplikace</param>
+        /// <param name="overwriteFiles">Příznak přepsání souborů výchozími soubory aplikace</param>
         /// <returns>Vrací true, pokud testování proběhlo v pořádku.</returns>
-        public bool CheckDataFiles(bool deleteFile)
+        public bool CheckDataFiles(bool overwriteFiles)
         {
             // Stays false unless every copy step below succeeds, so any exception makes the method
             // return false.
@@ -369,7 +369,7 @@ namespace Diagnostic_downloader
                     Directory.CreateDirectory(Settings.dataPath);
                 }
                 // Testování, zda existuje soubor s konfigurací aplikace
-                if (!File.Exists(Settings.dataPath + "\\sddvzconf.xml") || deleteFile)
+                if (!File.Exists(Settings.dataPath + "\\sddvzconf.xml") || overwriteFiles)
                 {   // patrně zřejmě neexistuje
                     // The configuration XML and its companion .bin file are always copied
                     // together, so the profile never holds one from a different release than the
@@ -378,19 +378,19 @@ namespace Diagnostic_downloader
                     File.Copy(Settings.applicationPath + "\\sddvzconfcode.bin", Settings.dataPath + "\\sddvzconfcode.bin", true);
                 }
                 // Testování, zda existuje soubor s uživatelskými nastaveními aplikace
-                if (!File.Exists(Settings.dataPath + "\\sddvzuser.xml") || deleteFile)
+                if (!File.Exists(Settings.dataPath + "\\sddvzuser.xml") || overwriteFiles)
                 {   // patrně zřejmě neexistuje
                     File.Copy(Settings.applicationPath + "\\sddvzuser.xml", Settings.dataPath + "\\sddvzuser.xml", true);
                 }
                 // This is checked on its own because the .bin file can be missing while the XML is
                 // present. The XML is copied again so the pair stays matched.
-                if (!File.Exists(Settings.dataPath + "\\sddvzconfcode.bin") || deleteFile)
+                if (!File.Exists(Settings.dataPath + "\\sddvzconfcode.bin") || overwriteFiles)
                 {   // patrně zřejmě neexistuje
                     File.Copy(Settings.applicationPath + "\\sddvzconf.xml", Settings.dataPath + "\\sddvzconf.xml", true);
                     File.Copy(Settings.applicationPath + "\\sddvzconfcode.bin", Settings.dataPath + "\\sddvzconfcode.bin", true);
                 }
                 // Testování, zda existuje soubor s nálezy chyb aplikace
-                if (!File.Exists(Settings.dataPath + "\\bug_list.xml") || deleteFile)
+                if (!File.Exists(Settings.dataPath + "\\bug_list.xml") || overwriteFiles)
                 {   // patrně zřejmě neexistuje
                     File.Copy(Settings.applicationPath + "\\Bug_list.xml", Settings.dataPath + "\\bug_list.xml", true);
                 }
@@ -453,11 +453,11 @@ namespace Diagnostic_downloader
         /// Each step runs only if the one before it returned true: load file, languages, version
         /// check, SSH settings, JDLG device list. The first failure ends the chain with false.
         /// </summary>
-        public bool LoadConfiguration(XmlDocument confXmlFile, string settingsPath)
+        public bool LoadConfiguration(XmlDocument confXmlFile, string confFilePath)
         {
             bool returnValue = false;
 
-            if (FilesManager.LoadXMLFile(settingsPath, confXmlFile))
+            if (FilesManager.LoadXMLFile(confFilePath, confXmlFile))
             {   // Dokument již není třeba dále načítat z disku
                 if (this.LoadLanguages(confXmlFile))
                 { // jazyk načten a máme nastaven default
