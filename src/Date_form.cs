@@ -90,8 +90,8 @@ namespace Diagnostic_downloader
                     sshForm.SSHToDoCommand("sudo reboot", ref result, ref exitCode);
                     MessageBox.Show(Settings.text_Report_130 + returnDate, Settings.text_Title_2, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     main_form.StopCursor();
-                    main_form.SetJCDLComponentsAction(true, 4);
-                    main_form.SetJCDLComponentsAction(false, 3);
+                    main_form.SetJCDLComponentsAction(true, (int)TextStatusMessage.menu);
+                    main_form.SetJCDLComponentsAction(false, (int)TextStatusMessage.jcdlConnect);
                     main_form.SetJCDLComponentsAction(true, 7);
                     Close();
                 }

@@ -112,8 +112,8 @@ namespace Diagnostic_downloader
                                 C_Diagnostic_downloader_form.formatOnlyHeader = false;
                                 // Status field 4 shows progress as a three-digit percentage,
                                 // starting at "000 %".
-                                WriteToStatusLine(4, "000 %");
-                                WriteToStatusLine(2, Settings.text_status_action + Settings.text_action_1);
+                                WriteToStatusLine((int)STATUS_BAR.FINISHED_PERCENT, "000 %");
+                                WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + Settings.text_action_1);
 
                                 // Only a disk index above zero is started, and only when the
                                 // listbox-to-device map for the selected row still points at the
@@ -335,9 +335,9 @@ namespace Diagnostic_downloader
                                 // header is kept.
                                 C_Diagnostic_downloader_form.formatAllMemory = false;
                                 C_Diagnostic_downloader_form.formatOnlyHeader = false;
-                                WriteToStatusLine(4, "000 %");
+                                WriteToStatusLine((int)STATUS_BAR.FINISHED_PERCENT, "000 %");
                                 // Uses the same status text as header-only formatting.
-                                WriteToStatusLine(2, Settings.text_status_action + Settings.text_action_2);
+                                WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + Settings.text_action_2);
 
                                 // Requires an index above zero and an unchanged listbox-to-device
                                 // map.
@@ -503,9 +503,9 @@ namespace Diagnostic_downloader
                                 C_Diagnostic_downloader_form.formatAllMemory = false;
                                 // formatOnlyHeader true tells FormatData to touch only the header.
                                 C_Diagnostic_downloader_form.formatOnlyHeader = true;
-                                WriteToStatusLine(4, "000 %");
+                                WriteToStatusLine((int)STATUS_BAR.FINISHED_PERCENT, "000 %");
                                 // Shares text_action_2 with data-only formatting.
-                                WriteToStatusLine(2, Settings.text_status_action + Settings.text_action_2);
+                                WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + Settings.text_action_2);
 
                                 // Index above zero and an unchanged listbox map are required.
                                 if (indexSelectedDisk > 0 && C_Diagnostic_downloader_form.listboxDeviceIndex[listBox_all_disk.SelectedIndex] == indexSelectedDisk)
@@ -773,12 +773,12 @@ namespace Diagnostic_downloader
                             C_Diagnostic_downloader_form.workingWithMemory = true;
                             C_Diagnostic_downloader_form.finishedPercent = 0;
                             status_ProgressBar_finished_percent.Value = 0;
-                            WriteToStatusLine(4, "000 %");
+                            WriteToStatusLine((int)STATUS_BAR.FINISHED_PERCENT, "000 %");
                             C_Diagnostic_downloader_form.UserCanceled = false;
                             // Tells SaveData to copy all memory, or only the recorded data when
                             // the copy-data button started it.
                             C_Diagnostic_downloader_form.copyAllMemory = sender != button_copy_data;
-                            WriteToStatusLine(2, Settings.text_status_action + Settings.text_action_3);
+                            WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + Settings.text_action_3);
 
                             // Index above zero and an unchanged listbox map are required.
                             if (indexSelectedDisk > 0 && C_Diagnostic_downloader_form.listboxDeviceIndex[listBox_all_disk.SelectedIndex] == indexSelectedDisk)

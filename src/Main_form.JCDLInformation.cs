@@ -33,12 +33,12 @@ namespace Diagnostic_downloader
 						btnConnectJCDL.Enabled = state;
 						break;
 					}
-				case 2:
+				case (int)TextStatusMessage.buttonJCDLErase:
 					{
 						menu_3_5.Enabled = state;
 						break;
 					}
-				case 3:
+				case (int)TextStatusMessage.jcdlConnect:
 					{
 						btnDownloadDiagnosticlJCDL.Enabled = state;
 						btnConnectJCDL.Enabled = true;
@@ -88,7 +88,7 @@ namespace Diagnostic_downloader
 						WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action);
 						break;
 					}
-				case 4:	// Set all components on GUI for JCDL
+				case (int)TextStatusMessage.menu:	// Set all components on GUI for JCDL
 					{
 						// With state false, the download button shows the close text while it is
 						// disabled.
@@ -123,7 +123,7 @@ namespace Diagnostic_downloader
 						}
 						break;
 					}
-				case 5:
+				case (int)TextStatusMessage.jcdlTabFilling:
 					{
 						btnDownloadDiagnosticlJCDL.Enabled = state;
 						break;
@@ -179,7 +179,7 @@ namespace Diagnostic_downloader
 						}
 						break;
 					}
-				case 9:
+				case (int)TextStatusMessage.bottonUploadJCDL:
 					{
 						btnDownloadDiagnosticlJCDL.Enabled = state;
 						break;

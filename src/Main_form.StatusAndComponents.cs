@@ -98,7 +98,7 @@ namespace Diagnostic_downloader
             if ((value >= 0) && (value <= 100))
             {
                 status_ProgressBar_finished_percent.Value = value;
-                WriteToStatusLine(4, value.ToString() + " %");
+                WriteToStatusLine((int)STATUS_BAR.FINISHED_PERCENT, value.ToString() + " %");
             }
         }
 

@@ -309,7 +309,7 @@ namespace Diagnostic_downloader
             this.DisEnableUpdatesTimer(true);
             BeginCursor(Settings.text_Report_175);
             this.WriteReportToInfoBox(Settings.text_actionCheckUpdates, false);
-            this.WriteToStatusLine(2, Settings.text_status_action + " " + Settings.text_actionCheckUpdates);
+            this.WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + " " + Settings.text_actionCheckUpdates);
             this.WriteReportToInfoBox("Begin thread for check last version", true);
             Thread oThread = new Thread(new ThreadStart(this.C_Diagnostic_downloader_form.DownloadVersionFile));
             // Background threads do not keep the process alive, so closing the form does not wait
@@ -344,7 +344,7 @@ namespace Diagnostic_downloader
             this.DisEnableUpdatesTimer(true);
             BeginCursor(Settings.text_Report_176);
             this.WriteReportToInfoBox(Settings.text_actionUpdateConfiguration, false);
-            this.WriteToStatusLine(2, Settings.text_status_action + " " + Settings.text_actionUpdateConfiguration);
+            this.WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + " " + Settings.text_actionUpdateConfiguration);
             this.WriteReportToInfoBox("Begin thread for check last version", true);
             Thread oThread = new Thread(new ThreadStart(this.C_Diagnostic_downloader_form.DownloadConfigurationFile));
             oThread.IsBackground = true;
@@ -447,7 +447,7 @@ namespace Diagnostic_downloader
                         currentUpdateAction = UpdateAction.None;
                         DisEnableUpdatesTimer(false);
                         this.StopCursor();
-                        this.WriteToStatusLine(2, Settings.text_status_action);
+                        this.WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action);
                         if (File.Exists(Settings.dataPath + "\\VL.xml") == true)
                             Misc.DeleteFile(Settings.dataPath + "\\VL.xml");
                         if (this.C_Diagnostic_downloader_form.existsNewVersionApp == true)
@@ -479,7 +479,7 @@ namespace Diagnostic_downloader
                         currentUpdateAction = UpdateAction.None;
                         DisEnableUpdatesTimer(false);
                         this.StopCursor();
-                        this.WriteToStatusLine(2, Settings.text_status_action);
+                        this.WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action);
                         if (this.C_Diagnostic_downloader_form.downloadUpdateError == true)
                             MessageBox.Show(Settings.text_Report_181, Settings.text_Title_4, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         else

@@ -332,7 +332,7 @@ namespace Diagnostic_downloader
             this.DisEnableJDLGComponents(false, true, true);
 
             // Výchozí stav programu
-            this.WriteToStatusLine(2, Settings.text_status_action + " " + Settings.text_login);
+            this.WriteToStatusLine((int)STATUS_BAR.ACTION, Settings.text_status_action + " " + Settings.text_login);
             this.C_Diagnostic_downloader_form.ReportToInfo = "";
 
             this.InitTooltip();
