@@ -595,7 +595,7 @@ namespace Diagnostic_downloader
                     C_SSH_form.SSHKeyPath = node.InnerText;
                 }
 
-                //#2 # Defaultni hodnota pro SSH
+                //Defaultni hodnota pro SSH
                 node = confXmlFile.SelectSingleNode("/sddvzSettingsFile/jcdlSettings/sshSettings/defaultIp");
                 C_SSH_form.SSHIPAdressDefault = node.InnerText;
 
@@ -667,7 +667,7 @@ namespace Diagnostic_downloader
         {
             bool returnState = true; //inicializace
             bool languageFound = false;//inicialiazce
-            //#2 # Zjisteni dostupnych jazyku
+            //Zjisteni dostupnych jazyku
             Available_czech = false;
             Available_english = false;
             Available_polish = false;
@@ -726,7 +726,7 @@ namespace Diagnostic_downloader
                 UpdateAvailableLanguage();
 
                 //nacitani resources
-                //# 3.007 # Zjisteni posledniho zvoleneho jazyku a jeho dostupnosti, nastaveni docasneho aktualniho jazyku
+                //Zjisteni posledniho zvoleneho jazyku a jeho dostupnosti, nastaveni docasneho aktualniho jazyku
                 switch (LastLanguage)
                 {
                     case "czech":
