@@ -107,7 +107,7 @@ namespace Diagnostic_downloader
             this.label_percent3 = new System.Windows.Forms.Label();
             this.label_rewritten_place = new System.Windows.Forms.Label();
             this.btnConnectJCDL = new System.Windows.Forms.Button();
-            this.btnDownloadDiagnosticlJCDL = new System.Windows.Forms.Button();
+            this.btnDownloadDiagnosticJCDL = new System.Windows.Forms.Button();
             this.labelJCDLDeviceInf = new System.Windows.Forms.Label();
             this.tB_JCDL_Info = new System.Windows.Forms.TextBox();
             this.menu_1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -303,7 +303,7 @@ namespace Diagnostic_downloader
             // tabPage3
             // 
             this.tabPage3.Controls.Add(this.btnConnectJCDL);
-            this.tabPage3.Controls.Add(this.btnDownloadDiagnosticlJCDL);
+            this.tabPage3.Controls.Add(this.btnDownloadDiagnosticJCDL);
             this.tabPage3.Controls.Add(this.labelJCDLDeviceInf);
             this.tabPage3.Controls.Add(this.tB_JCDL_Info);
             this.tabPage3.Text = "JCDL";
@@ -710,7 +710,7 @@ namespace Diagnostic_downloader
             this.button_fast_format.Size = new System.Drawing.Size(180, 30);
             this.button_fast_format.Text = "formátovat data";
             this.button_fast_format.Name = "button_fast_format";
-            this.button_fast_format.Click += new System.EventHandler(this.Format_only_usefull_data);
+            this.button_fast_format.Click += new System.EventHandler(this.Format_only_useful_data);
             // 
             // button_header_format
             // 
@@ -726,7 +726,7 @@ namespace Diagnostic_downloader
             this.button_format_all_memory.Size = new System.Drawing.Size(180, 30);
             this.button_format_all_memory.Text = "formátovat vše";
             this.button_format_all_memory.Name = "button_format_all_memory";
-            this.button_format_all_memory.Click += new System.EventHandler(this.button_format_all_data);
+            this.button_format_all_memory.Click += new System.EventHandler(this.Format_all_memory);
             // 
             // button_format_cancel
             // 
@@ -885,13 +885,13 @@ namespace Diagnostic_downloader
             this.btnConnectJCDL.Name = "btnConnectJCDL";
             this.btnConnectJCDL.Click += new System.EventHandler(this.ConnectJCDL);
             // 
-            // btnDownloadDiagnosticlJCDL
+            // btnDownloadDiagnosticJCDL
             // 
-            this.btnDownloadDiagnosticlJCDL.Location = new System.Drawing.Point(196, 8);
-            this.btnDownloadDiagnosticlJCDL.Size = new System.Drawing.Size(180, 32);
-            this.btnDownloadDiagnosticlJCDL.Text = "stáhnout";
-            this.btnDownloadDiagnosticlJCDL.Name = "btnDownloadDiagnosticlJCDL";
-            this.btnDownloadDiagnosticlJCDL.Click += new System.EventHandler(this.DownloadJCDLArchive);
+            this.btnDownloadDiagnosticJCDL.Location = new System.Drawing.Point(196, 8);
+            this.btnDownloadDiagnosticJCDL.Size = new System.Drawing.Size(180, 32);
+            this.btnDownloadDiagnosticJCDL.Text = "stáhnout";
+            this.btnDownloadDiagnosticJCDL.Name = "btnDownloadDiagnosticJCDL";
+            this.btnDownloadDiagnosticJCDL.Click += new System.EventHandler(this.DownloadJCDLArchive);
             // 
             // labelJCDLDeviceInf
             // 

@@ -13,7 +13,7 @@ namespace Diagnostic_downloader
         /// <summary>
         /// Format all memory(data and reader header)
         /// </summary>
-        private void button_format_all_data(object sender, EventArgs e)
+        private void Format_all_memory(object sender, EventArgs e)
         {
             //variables
             int indexSelectedDisk = -1;
@@ -257,7 +257,7 @@ namespace Diagnostic_downloader
         /// <summary>
         /// Format only usefull data
         /// </summary>
-        private void Format_only_usefull_data(object sender, EventArgs e)
+        private void Format_only_useful_data(object sender, EventArgs e)
         {
             //variables
             int indexSelectedDisk = -1;

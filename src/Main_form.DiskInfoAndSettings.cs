@@ -1028,7 +1028,7 @@ namespace Diagnostic_downloader
         public void DisEnableALLJCDLComponents(bool state)
         {
             btnConnectJCDL.Enabled = state;
-            btnDownloadDiagnosticlJCDL.Enabled = state;
+            btnDownloadDiagnosticJCDL.Enabled = state;
             menu_3_2.Enabled = state;
             menu_3_3.Enabled = state;
             menu_3_4.Enabled = state;

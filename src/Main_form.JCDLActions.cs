@@ -329,12 +329,12 @@ namespace Diagnostic_downloader
                     // The flag is set before the thread starts so the next tick does not see it as
                     // already finished; the download thread is expected to clear it when done.
                     C_SSH_form.DownloadingArchive = true;
-                    threadDowArchive = new Thread(new ParameterizedThreadStart(C_SSH_form.SSHBeginDownloadArchive));
+                    threadDownloadArchive = new Thread(new ParameterizedThreadStart(C_SSH_form.SSHBeginDownloadArchive));
                     // Background thread so it does not keep the process alive when the form
                     // closes.
-                    threadDowArchive.IsBackground = true;
-                    threadDowArchive.Name = "DownloadingArchive";
-                    threadDowArchive.Start(C_JCDL_form.PathForJCDLArchive);
+                    threadDownloadArchive.IsBackground = true;
+                    threadDownloadArchive.Name = "DownloadingArchive";
+                    threadDownloadArchive.Start(C_JCDL_form.PathForJCDLArchive);
                     WriteReportToInfoBox("Action - Start thread for download archive from JCDL", true);
                     C_JCDL_form.currDownloadingState = JCDLDownloading.WaitToEndDownloading;
                     progressValue = 50;
@@ -735,8 +735,8 @@ namespace Diagnostic_downloader
         {
             if (C_JCDL_form.currDownloadingState != JCDLDownloading.NoneAction)
             {
-                if (threadDowArchive != null && threadDowArchive.IsAlive)
-                    threadDowArchive.Abort();
+                if (threadDownloadArchive != null && threadDownloadArchive.IsAlive)
+                    threadDownloadArchive.Abort();
                 return;
             }
 

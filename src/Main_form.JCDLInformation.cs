@@ -40,7 +40,7 @@ namespace Diagnostic_downloader
 					}
 				case (int)TextStatusMessage.jcdlConnect:
 					{
-						btnDownloadDiagnosticlJCDL.Enabled = state;
+						btnDownloadDiagnosticJCDL.Enabled = state;
 						btnConnectJCDL.Enabled = true;
 						
 						// Menu 3
@@ -92,9 +92,9 @@ namespace Diagnostic_downloader
 					{
 						// With state false, the download button shows the close text while it is
 						// disabled.
-						if(state == true) btnDownloadDiagnosticlJCDL.Text = Settings.text_button_downloadJCDL;
-						else btnDownloadDiagnosticlJCDL.Text = Settings.text_button_close;
-						btnDownloadDiagnosticlJCDL.Enabled = state;
+						if(state == true) btnDownloadDiagnosticJCDL.Text = Settings.text_button_downloadJCDL;
+						else btnDownloadDiagnosticJCDL.Text = Settings.text_button_close;
+						btnDownloadDiagnosticJCDL.Enabled = state;
 						
 						btnConnectJCDL.Enabled = state;
 						
@@ -125,7 +125,7 @@ namespace Diagnostic_downloader
 					}
 				case (int)TextStatusMessage.jcdlTabFilling:
 					{
-						btnDownloadDiagnosticlJCDL.Enabled = state;
+						btnDownloadDiagnosticJCDL.Enabled = state;
 						break;
 					}
 				case 6:
@@ -181,13 +181,13 @@ namespace Diagnostic_downloader
 					}
 				case (int)TextStatusMessage.bottonUploadJCDL:
 					{
-						btnDownloadDiagnosticlJCDL.Enabled = state;
+						btnDownloadDiagnosticJCDL.Enabled = state;
 						break;
 					}
 				case 10:
 					{
 						btnConnectJCDL.Enabled = state;
-						btnDownloadDiagnosticlJCDL.Enabled = state;
+						btnDownloadDiagnosticJCDL.Enabled = state;
 						break;
 					}
 			}

@@ -14,7 +14,7 @@ namespace Diagnostic_downloader
         public JCDL C_JCDL_form;
         private System.Threading.Thread t_save;
         private System.Threading.Thread t_format;
-        private System.Threading.Thread threadDowArchive;
+        private System.Threading.Thread threadDownloadArchive;
         public XmlDocument archiveInfoFile;
         public XmlDocument archiveInfoSigFile;
         public XmlDocument loadedConfFile;
@@ -142,7 +142,7 @@ namespace Diagnostic_downloader
         private TabPage tabPage3;
         public Label labelInformation;
         public PictureBox pictureBoxCursor;
-        public Button btnDownloadDiagnosticlJCDL;
+        public Button btnDownloadDiagnosticJCDL;
         public Button btnConnectJCDL;
         public OpenFileDialog openJCDLFileDialog;
         private TabPage tabPage1;
@@ -865,7 +865,7 @@ namespace Diagnostic_downloader
             this.button_refresh.Text = Settings.text_button_refresh;
             this.button_parse.Text = Settings.text_button_parse;
             this.btnConnectJCDL.Text = Settings.text_jcdl_connect;
-            this.btnDownloadDiagnosticlJCDL.Text = Settings.text_button_downloadJCDL;
+            this.btnDownloadDiagnosticJCDL.Text = Settings.text_button_downloadJCDL;
             // záložky v okně
             this.tabControlUnits.TabPages[1].Text = Settings.text_jdlg;
             this.tabControlUnits.TabPages[2].Text = Settings.text_jcdl;

@@ -71,7 +71,7 @@ namespace Diagnostic_downloader.Tests
         private void Download()
         {
             Form.LastJCDLPath = folder;
-            Form.btnDownloadDiagnosticlJCDL.PerformClick();
+            Form.btnDownloadDiagnosticJCDL.PerformClick();
         }
 
         [Fact]
@@ -84,14 +84,14 @@ namespace Diagnostic_downloader.Tests
             Assert.Contains("JCDL311", Form.tB_JCDL_Info.Text);
             Assert.Contains("12.650", Form.tB_JCDL_Info.Text);
             Assert.Equal(Settings.text_jcdl_disconnect, Form.btnConnectJCDL.Text);
-            Assert.True(Form.btnDownloadDiagnosticlJCDL.Enabled);
+            Assert.True(Form.btnDownloadDiagnosticJCDL.Enabled);
 
             Form.btnConnectJCDL.PerformClick();
 
             Assert.False(Form.C_SSH_form.SFTPconnected || Form.C_SSH_form.jcdlSftpClient.IsConnected);
             Assert.Equal("", Form.tB_JCDL_Info.Text);
             Assert.Equal(Settings.text_jcdl_connect, Form.btnConnectJCDL.Text);
-            Assert.False(Form.btnDownloadDiagnosticlJCDL.Enabled);
+            Assert.False(Form.btnDownloadDiagnosticJCDL.Enabled);
         }
 
         [Fact]
@@ -152,7 +152,7 @@ namespace Diagnostic_downloader.Tests
             string copy = Path.Combine(folder, Path.GetFileName(archive));
             Assert.Equal(File.ReadAllBytes(archive), File.ReadAllBytes(copy));
             Assert.Contains("<action>AC</action>", AccessLog());
-            Assert.Equal(Settings.text_button_downloadJCDL, Form.btnDownloadDiagnosticlJCDL.Text);
+            Assert.Equal(Settings.text_button_downloadJCDL, Form.btnDownloadDiagnosticJCDL.Text);
 
             // A longer partial file left by an earlier transfer is overwritten, not kept at the end.
             File.WriteAllBytes(copy + ".temp", new byte[new FileInfo(archive).Length + 1000]);
@@ -171,7 +171,7 @@ namespace Diagnostic_downloader.Tests
 
             Download();
             program.Pump(() => Form.C_JCDL_form.currDownloadingState == JCDLDownloading.WaitToEndDownloading, 120);
-            Form.btnDownloadDiagnosticlJCDL.PerformClick();
+            Form.btnDownloadDiagnosticJCDL.PerformClick();
             program.WaitForMessage(Settings.text_Report_58, 120);
 
             // Only the partial .temp file of the transfer is left.
