@@ -122,7 +122,7 @@ namespace Diagnostic_downloader
             this.btnCancel.TabIndex = 128;
             this.btnCancel.Text = "storno";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancelSettingsJCDL_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // monthCalendar
             // 

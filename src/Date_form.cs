@@ -107,7 +107,7 @@ namespace Diagnostic_downloader
             labelCurrentDate.Text = GetDateTime();
         }
 
-        private void btnCancelSettingsJCDL_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
